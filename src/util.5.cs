@@ -19,69 +19,6 @@ namespace TalmeVel
 
 
 
-        /// <summary>
-        /// Post to the API, retrying on failure
-        /// </summary>
-        /// <param name="route">The API route</param>
-        /// <param name="d">The object to post</param>
-        /// <returns></returns>
-        public async static Task<ApiResponse> PostAsync(string route, dynamic d)
-        {
-            // Up to three attempts, and every exception type is treated as worth retrying.
-            const int MAX_TRIES = 3;
-            Exception FirstException = null;
-            for (int x = 0; x < MAX_TRIES; x++)
-            {
-                try
-                {
-                    // d is bound at run time, so a null d, or one without ToString(Formatting),
-                    // throws inside the try and is retried like a network failure. The JSON is
-                    // rebuilt on every attempt.
-                    return await TryPostAsync(route, d.ToString(Formatting.None));
-                }
-                catch (Exception ex)
-                {
-                    // Only the first failure is kept as the inner exception, and later ones are
-                    // discarded.
-                    if (FirstException == null)
-                        FirstException = ex;
-                }
-                // The pause also follows the last failed attempt, so a full failure waits three
-                // delays before the throw.
-                await Task.Delay(API_RETRY_DELAY);
-            }
-            throw new Exception("API call failed after " + MAX_TRIES.ToString() + " attempts", FirstException);
-        }
-
-
-        /// <summary>
-        /// Put to the API, retrying on failure
-        /// </summary>
-        /// <param name="route">The API route</param>
-        /// <param name="d">The object to put</param>
-        /// <returns></returns>
-        public async static Task<ApiResponse> PutAsync(string route, dynamic d)
-        {
-            const int MAX_TRIES = 3;
-            Exception FirstException = null;
-            for (int x = 0; x < MAX_TRIES; x++)
-            {
-                try
-                {
-                    // Same retry, run-time binding and delay rules as PostAsync.
-                    return await TryPutAsync(route, d.ToString(Formatting.None));
-                }
-                catch (Exception ex)
-                {
-                    if (FirstException == null)
-                        FirstException = ex;
-                }
-                await Task.Delay(API_RETRY_DELAY);
-            }
-            throw new Exception("API call failed after " + MAX_TRIES.ToString() + " attempts", FirstException);
-        }
-
-
         public struct Address
         {
             public string DeliveryAddress;

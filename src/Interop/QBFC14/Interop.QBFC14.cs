@@ -310,6 +310,25 @@ namespace Interop.QBFC14
         [System.Runtime.InteropServices.DispIdAttribute(4)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Add([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string addValue);
+
+        /// <summary>
+        /// GetAt - get item by index.
+        /// </summary>
+        [System.Runtime.InteropServices.DispIdAttribute(5)]
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        string GetAt(int index);
+
+        /// <summary>
+        /// Count.
+        /// </summary>
+        [System.Runtime.InteropServices.DispIdAttribute(6)]
+        int Count
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(6)]
+            get;
+        }
     }
 
     /// <summary>

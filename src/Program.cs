@@ -1,0 +1,9 @@
+using System;
+namespace TalmeVel
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main() { }
+    }
+}
