@@ -19,7 +19,7 @@ namespace TalmeVel
         /// on rejected credentials, a cancelled PIN dialog or an unsuccessful status without an
         /// error body, and throws on transport failures or other API error codes.
         /// </summary>
-        private static async System.Threading.Tasks.Task<bool> TryLogin(string login, string password = null)
+        internal static async System.Threading.Tasks.Task<bool> TryLogin(string login, string password = null)
         {
             InitClient();
 
