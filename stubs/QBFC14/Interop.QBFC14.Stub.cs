@@ -1,6 +1,6 @@
 // Stand-in for the QuickBooks Desktop SDK (QBFC 14, a COM library that can't be had here):
 // the Interop.QBFC14 interfaces that src/Interop doesn't declare, with only the members QBI calls.
-// QBSessionManager.cs beside this file implements them on a JSON company file.
+// QBSessionManager.cs and QBFC14.Objects.cs beside this file implement them on a JSON company file.
 using System;
 
 namespace Interop.QBFC14
