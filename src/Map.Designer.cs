@@ -223,8 +223,8 @@ namespace TalmeVel
             this.gridAya.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gridAya.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.AyaName,
-            this.linked,
-            this.id});
+            this.id,
+            this.linked});
             this.gridAya.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridAya.EnableHeadersVisualStyles = false;
             this.gridAya.Location = new System.Drawing.Point(0, 23);
@@ -279,8 +279,8 @@ namespace TalmeVel
             this.gridQB.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gridQB.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dataGridViewTextBoxColumn1,
-            this.dataGridViewTextBoxColumn2,
-            this.dataGridViewTextBoxColumn3});
+            this.dataGridViewTextBoxColumn3,
+            this.dataGridViewTextBoxColumn2});
             this.gridQB.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridQB.EnableHeadersVisualStyles = false;
             this.gridQB.Location = new System.Drawing.Point(0, 23);

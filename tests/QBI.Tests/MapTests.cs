@@ -1,0 +1,239 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TalmeVel.Tests
+{
+    /// <summary>The Map window run as a user runs it, behind the licence check (needs a display: xvfb-run)</summary>
+    public sealed class MapTests : IDisposable
+    {
+        readonly StandIns s = new StandIns();
+        public void Dispose() { s.Dispose(); }
+
+        /// <summary>Resumes awaits on the form's thread (see DialogTests.OnForm), counts the async
+        /// void handlers running, keeps what they throw (Mono's BeginInvoke drops it)</summary>
+        sealed class OnForm : SynchronizationContext
+        {
+            public static Exception Thrown;
+            public static int Running;
+            readonly Control form;
+            public OnForm(Control form) { this.form = form; }
+            public override void OperationStarted() { Running++; }
+            public override void OperationCompleted() { Running--; }
+            public override void Post(SendOrPostCallback d, object state) { form.BeginInvoke((Action)(() => { try { d(state); } catch (Exception ex) { Thrown = Thrown ?? ex; } })); }
+        }
+
+        /// <summary>
+        /// Runs act (a click) with awaits resuming on host's thread and pumps that thread until the
+        /// steps are done and the async handlers have finished. The steps run in turn from a UI
+        /// timer (so also inside modal dialogs), one returning false is tried again next tick. On
+        /// an error or after 30 s every modal window is closed and the test fails.
+        /// </summary>
+        static void Drive(Control host, Action act, params Func<bool>[] steps)
+        {
+            var keep = SynchronizationContext.Current;
+            int i = 0;
+            Exception err = null;
+            DateTime end = DateTime.Now.AddSeconds(30);
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (o, e) =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new OnForm(host));
+                try { if (i < steps.Length && steps[i]()) i++; }
+                catch (Exception ex) { err = err ?? ex; }
+                if ((err ?? OnForm.Thrown) != null || DateTime.Now > end)
+                    foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        f.Close();
+            };
+            OnForm.Thrown = null;
+            OnForm.Running = 0;
+            try
+            {
+                SynchronizationContext.SetSynchronizationContext(new OnForm(host));
+                t.Start();
+                act();
+                while ((err = err ?? OnForm.Thrown) == null && !(i == steps.Length && OnForm.Running == 0))
+                {
+                    if (DateTime.Now > end) throw new TimeoutException("stuck at step " + i);
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                if (err != null) throw err;
+            }
+            finally
+            {
+                t.Dispose();
+                SynchronizationContext.SetSynchronizationContext(keep);
+            }
+        }
+
+        static T C<T>(Control f, string name) where T : Control { return (T)f.Controls.Find(name, true).Single(); }
+
+        static ToolStripMenuItem Menu(Form f, string name)
+        {
+            IEnumerable<ToolStripMenuItem> All(ToolStripItemCollection c) { return c.OfType<ToolStripMenuItem>().SelectMany(m => All(m.DropDownItems).Prepend(m)); }
+            return All(C<MenuStrip>(f, "menuStrip1").Items).Single(m => m.Name == name);
+        }
+
+        /// <summary>A column of a grid bound to a DataTable, in display order</summary>
+        static List<string> Col(Control f, string grid, string col = "name") { return Col(C<DataGridView>(f, grid), col); }
+        static List<string> Col(DataGridView g, string col) { return g.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)[col].ToString()).ToList(); }
+
+        static DataGridViewRow Row(DataGridView g, string name) { return g.Rows[Col(g, "name").IndexOf(name)]; }
+
+        /// <summary>Selects only the row named name in the Map grid, as a click on its row header does</summary>
+        static void Select(Form map, string grid, string name) { var g = C<DataGridView>(map, grid); g.ClearSelection(); Row(g, name).Selected = true; }
+
+        /// <summary>Step: when dialog T is open, look at it, choose the row named name (if any), press button</summary>
+        static Func<bool> In<T>(string name, string button, Action<T> look = null) where T : Form
+        {
+            return () =>
+            {
+                var f = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (f == null) return false;
+                look?.Invoke(f);
+                if (name != null) { var g = C<DataGridView>(f, "gridItems"); g.CurrentCell = Row(g, name).Cells[0]; }
+                C<Button>(f, button).PerformClick();
+                return true;
+            };
+        }
+
+        /// <summary>Step: when Mono's MessageBox titled caption is open, press r's button (known by its text only)</summary>
+        static Func<bool> Answer(string caption, DialogResult r)
+        {
+            return () =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Text == caption);
+                box?.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == r.ToString()).PerformClick();
+                return box != null;
+            };
+        }
+
+        /// <summary>Customer links, "GarroNex id:name of the QuickBooks customer the link's id points at"</summary>
+        static List<string> Links(IEnumerable<(int t, long id, string qb)> items = null)
+        {
+            items = items ?? util.QBIntegration.Items.Select(z => ((int)z.AType, z.ObjectId, z.IntegrationItemId));
+            return items.Where(z => z.t == (int)AyaType.Customer).Select(z => z.id + ":" + (util.QBClients.Rows.Find(z.qb)?["FullName"] ?? "id " + z.qb)).OrderBy(z => z).ToList();
+        }
+
+        /// <summary>The customer links as saved in GarroNex</summary>
+        static async Task<List<string>> SavedLinks()
+        {
+            var items = (await util.GetAsync($"integration/{util.QBI_INTEGRATION_ID}")).ObjectResponse["data"]["items"];
+            return Links(items.Select(z => ((int)z["aType"], (long)z["objectId"], (string)z["integrationItemId"])));
+        }
+
+        [Fact]
+        public async Task View_lists_active_records_per_type_and_filters_linked_or_unlinked()
+        {
+            await s.BehindLicenceAsync();
+            string acme = util.QBClients.Select("FullName = 'Acme Corp'")[0]["ID"].ToString();
+            util.QBIntegration.Items.Add(new IntegrationItem { AType = AyaType.Customer, ObjectId = 1, IntegrationItemId = acme, IntegrationItemName = "Acme Corp" });
+            using (var map = new Map())
+            {
+                map.Show();
+                Assert.Equal("Customers", map.Text);
+                Assert.Equal(new[] { "Acme Corp", "Blue Sky Dental", "GarroNex Only Customer" }, Col(map, "gridAya"));
+                Assert.Equal(new[] { "Acme Corp", "", "" }, Col(map, "gridAya", "linked"));
+                Assert.Equal(new[] { "Acme Corp", "Blue Sky Dental", "QB Only Customer" }, Col(map, "gridQB"));
+                Assert.Equal(new[] { "True", "False", "False" }, Col(map, "gridQB", "linked"));
+
+                Menu(map, "linkedItemsOnlyToolStripMenuItem").PerformClick();
+                Assert.Equal(new[] { "Acme Corp" }, Col(map, "gridAya"));
+                Assert.Equal(new[] { "Acme Corp" }, Col(map, "gridQB"));
+                Menu(map, "unlinkedItemsOnlyToolStripMenuItem").PerformClick();
+                Assert.False(Menu(map, "linkedItemsOnlyToolStripMenuItem").Checked);
+                Assert.Equal(new[] { "Blue Sky Dental", "GarroNex Only Customer" }, Col(map, "gridAya"));
+                Assert.Equal(new[] { "Blue Sky Dental", "QB Only Customer" }, Col(map, "gridQB"));
+                Menu(map, "allItemsToolStripMenuItem").PerformClick();
+
+                // no vendor is linked: choosing parts must bring up the reminder, answered OK
+                Drive(map, Menu(map, "partsToolStripMenuItem").PerformClick, Answer("No QuickBooks vendors are linked", DialogResult.OK));
+                Assert.Equal("Parts", map.Text);
+                Assert.Equal(new[] { "Gadget B", "GarroNex Only Part", "Widget A" }, Col(map, "gridAya"));
+                Assert.Equal(new[] { "Filter Pack", "Gadget B", "Widget A", "Widget Kit" }, Col(map, "gridQB"));
+                map.Close();
+            }
+        }
+
+        [Fact]
+        public async Task Auto_link_links_customers_of_the_same_name_and_saves_the_links()
+        {
+            await s.BehindLicenceAsync();
+            using (var map = new Map())
+            {
+                map.Show();
+                Drive(map, Menu(map, "autoLinkToolStripMenuItem").PerformClick);
+                Assert.Equal(new[] { "Acme Corp", "Blue Sky Dental", "" }, Col(map, "gridAya", "linked"));
+                map.Close();
+            }
+            Assert.Equal(new[] { "1:Acme Corp", "2:Blue Sky Dental" }, Links());
+            Assert.Equal(new[] { "1:Acme Corp", "2:Blue Sky Dental" }, await SavedLinks());
+        }
+
+        // Fails on the first commit's Map: it reads the row id from Cells[1], the "linked" column
+        // in Map.Designer.cs (id is Cells[2]), so the GarroNex side throws InvalidCastException
+        // and the QuickBooks side saves the id "False". Passes once the id column is read.
+        [Fact]
+        public async Task Link_selected_from_either_side_and_remove_the_link()
+        {
+            await s.BehindLicenceAsync();
+            using (var map = new Map())
+            {
+                map.Show();
+                var link = Menu(map, "linkSelectedItemsToolStripMenuItem");
+                string confirm = null;
+                var Confirm = In<LinkAyaObjectToQBConfirm>(null, "btnOK", f => confirm = C<TextBox>(f, "edQBItem").Text + " <- " + C<TextBox>(f, "edAyaItems").Text.Trim());
+
+                // GarroNex side: Blue Sky Dental picks QuickBooks' Blue Sky Dental
+                Select(map, "gridAya", "Blue Sky Dental");
+                Drive(map, link.PerformClick, In<MapSelectQBItem>("Blue Sky Dental", "btnOK"), Confirm);
+                Assert.Equal("Blue Sky Dental <- Blue Sky Dental", confirm);
+                Assert.Equal(new[] { "2:Blue Sky Dental" }, Links());
+
+                // QuickBooks side: Acme Corp picks GarroNex's Acme Corp
+                Select(map, "gridQB", "Acme Corp");
+                Drive(map, link.PerformClick, In<MapSelectGarroNexItem>("Acme Corp", "btnOK"));
+                Assert.Equal(new[] { "1:Acme Corp", "2:Blue Sky Dental" }, Links());
+
+                // removing Blue Sky Dental's link changes an existing link: asked, answered Yes
+                Select(map, "gridAya", "Blue Sky Dental");
+                Drive(map, link.PerformClick, In<MapSelectQBItem>(null, "btnRemoveLink"), Confirm, Answer("Change link?", DialogResult.Yes));
+                Assert.Equal("(none - remove the link) <- Blue Sky Dental", confirm);
+                Assert.Equal(new[] { "1:Acme Corp" }, Links());
+                Assert.Equal(new[] { "Acme Corp", "", "" }, Col(map, "gridAya", "linked"));
+                map.Close();
+            }
+            Assert.Equal(new[] { "1:Acme Corp" }, await SavedLinks());
+        }
+
+        [Fact]
+        public async Task An_error_is_logged_to_GarroNex_and_shown_cracked_in_a_copyable_box()
+        {
+            await s.BehindLicenceAsync();
+            Exception ex;
+            try { throw new InvalidOperationException("Outer failure", new ArgumentException("Inner cause")); }
+            catch (Exception e) { ex = e; }
+            string shown = null;
+            Task t = null;
+            using (var host = new Control())
+            {
+                Assert.NotEqual(IntPtr.Zero, host.Handle);
+                Drive(host, () => t = util.CrackDisplayAndIntegrationLogException(ex, "QBI:Test:Method", "extra text"),
+                    In<CopyableMessageBox>(null, "btnOK", f => shown = C<TextBox>(f, "edMessage").Text));
+            }
+            await t;
+            foreach (var part in new[] { "Method: QBI:Test:Method", "Extra: extra text", "Exception Outer failure", "Inner Exception: Inner cause", "-------TRACE------" })
+                Assert.Contains(part, shown);
+            for (int i = 0; i < 50 && !s.ServerOutput.Contains("Inner Exception: Inner cause"); i++)
+                await Task.Delay(100);
+            Assert.Contains($"integration log [{util.QBIntegration.Id}] Exception error\nMethod: QBI:Test:Method", s.ServerOutput.Replace("\r", ""));
+            Assert.Contains("Inner Exception: Inner cause", s.ServerOutput);
+        }
+    }
+}
