@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TalmeVel.Tests
 {
-    /// <summary>The Map window run as a user runs it, behind the licence check (needs a display: xvfb-run)</summary>
+    /// <summary>The start and the Map window run as a user runs them, Map behind the licence check (needs a display: xvfb-run)</summary>
     public sealed class MapTests : IDisposable
     {
         readonly StandIns s = new StandIns();
@@ -129,6 +129,19 @@ namespace TalmeVel.Tests
         }
 
         [Fact]
+        public void Start_signs_in_and_stops_at_the_licence_check_with_its_message()
+        {
+            string shown = null;
+            var main = new MainForm();
+            Drive(main, main.Show,
+                In<auth>(null, "btnOK", f => { C<TextBox>(f, "edServerAddress").Text = s.ServerUrl; C<TextBox>(f, "edLogin").Text = "accounting"; C<TextBox>(f, "edPassword").Text = "acc-pass"; }),
+                In<CopyableMessageBox>(null, "btnOK", f => shown = C<TextBox>(f, "edMessage").Text));
+            Assert.StartsWith("GarroNex license has expired", shown);
+            Assert.True(main.IsDisposed);
+            Assert.Null(util.QBIntegration);
+        }
+
+        [Fact]
         public async Task View_lists_active_records_per_type_and_filters_linked_or_unlinked()
         {
             await s.BehindLicenceAsync();
@@ -176,9 +189,6 @@ namespace TalmeVel.Tests
             Assert.Equal(new[] { "1:Acme Corp", "2:Blue Sky Dental" }, await SavedLinks());
         }
 
-        // Fails on the first commit's Map: it reads the row id from Cells[1], the "linked" column
-        // in Map.Designer.cs (id is Cells[2]), so the GarroNex side throws InvalidCastException
-        // and the QuickBooks side saves the id "False". Passes once the id column is read.
         [Fact]
         public async Task Link_selected_from_either_side_and_remove_the_link()
         {
