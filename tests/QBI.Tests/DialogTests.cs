@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static TalmeVel.Tests.FormDriver;
 
 namespace TalmeVel.Tests
 {
@@ -14,50 +15,12 @@ namespace TalmeVel.Tests
     /// </summary>
     public class DialogTests
     {
-        /// <summary>
-        /// Resumes the dialog's awaits on the dialog's own thread, as WinForms does in the program.
-        /// (Mono's WindowsFormsSynchronizationContext posts through one control made on the first
-        /// thread that used WinForms, which in a test run may be another test's thread.)
-        /// </summary>
-        sealed class OnForm : SynchronizationContext
-        {
-            readonly Control form;
-            public OnForm(Control form) { this.form = form; }
-            public override void Post(SendOrPostCallback d, object state) { form.BeginInvoke(d, state); }
-        }
-
-        /// <summary>
-        /// Shows f modally and runs the steps in turn from a UI timer; a step returning false is
-        /// tried again on the next tick. Fails after 30 seconds.
-        /// </summary>
+        /// <summary>Shows f modally, runs the steps in turn (FormDriver.Drive) and answers its result</summary>
         static DialogResult Run(Form f, params Func<bool>[] steps)
         {
-            var testContext = SynchronizationContext.Current;
-            int i = 0;
-            Exception err = null;
-            DateTime end = DateTime.Now.AddSeconds(30);
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                try
-                {
-                    SynchronizationContext.SetSynchronizationContext(new OnForm(f));
-                    if (i < steps.Length && steps[i]()) i++;
-                    if (DateTime.Now > end) throw new TimeoutException("dialog stuck at step " + i + ": " + string.Join(" | ", f.Controls.OfType<Label>().Select(l => l.Text)));
-                }
-                catch (Exception ex) { err = ex; t.Stop(); f.Close(); }
-            };
-            f.Shown += (s, e) => t.Start();
-            DialogResult r = f.ShowDialog();
-            t.Dispose();
-            SynchronizationContext.SetSynchronizationContext(testContext);
-            if (err != null) throw err;
+            DialogResult r = DialogResult.None;
+            Drive(f, () => r = f.ShowDialog(), steps);
             return r;
-        }
-
-        static T C<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true).Single();
         }
 
         static bool SignIn(Form f, string address, string login, string password)

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
+using static TalmeVel.Tests.FormDriver;
 
 namespace TalmeVel.Tests
 {
@@ -15,104 +16,14 @@ namespace TalmeVel.Tests
         readonly StandIns s = new StandIns();
         public void Dispose() { s.Dispose(); }
 
-        /// <summary>Resumes awaits on the form's thread (see DialogTests.OnForm), counts the async
-        /// void handlers running, keeps what they throw (Mono's BeginInvoke drops it)</summary>
-        sealed class OnForm : SynchronizationContext
-        {
-            public static Exception Thrown;
-            public static int Running;
-            readonly Control form;
-            public OnForm(Control form) { this.form = form; }
-            public override void OperationStarted() { Running++; }
-            public override void OperationCompleted() { Running--; }
-            public override void Post(SendOrPostCallback d, object state) { form.BeginInvoke((Action)(() => { try { d(state); } catch (Exception ex) { Thrown = Thrown ?? ex; } })); }
-        }
-
-        /// <summary>
-        /// Runs act (a click) with awaits resuming on host's thread and pumps that thread until the
-        /// steps are done and the async handlers have finished. The steps run in turn from a UI
-        /// timer (so also inside modal dialogs), one returning false is tried again next tick. On
-        /// an error or after 30 s every modal window is closed and the test fails.
-        /// </summary>
-        static void Drive(Control host, Action act, params Func<bool>[] steps)
-        {
-            var keep = SynchronizationContext.Current;
-            int i = 0;
-            Exception err = null;
-            DateTime end = DateTime.Now.AddSeconds(30);
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (o, e) =>
-            {
-                SynchronizationContext.SetSynchronizationContext(new OnForm(host));
-                try { if (i < steps.Length && steps[i]()) i++; }
-                catch (Exception ex) { err = err ?? ex; }
-                if ((err ?? OnForm.Thrown) != null || DateTime.Now > end)
-                    foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                        f.Close();
-            };
-            OnForm.Thrown = null;
-            OnForm.Running = 0;
-            try
-            {
-                SynchronizationContext.SetSynchronizationContext(new OnForm(host));
-                t.Start();
-                act();
-                while ((err = err ?? OnForm.Thrown) == null && !(i == steps.Length && OnForm.Running == 0))
-                {
-                    if (DateTime.Now > end) throw new TimeoutException("stuck at step " + i);
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                if (err != null) throw err;
-            }
-            finally
-            {
-                t.Dispose();
-                SynchronizationContext.SetSynchronizationContext(keep);
-            }
-        }
-
-        static T C<T>(Control f, string name) where T : Control { return (T)f.Controls.Find(name, true).Single(); }
-
         static ToolStripMenuItem Menu(Form f, string name)
         {
             IEnumerable<ToolStripMenuItem> All(ToolStripItemCollection c) { return c.OfType<ToolStripMenuItem>().SelectMany(m => All(m.DropDownItems).Prepend(m)); }
             return All(C<MenuStrip>(f, "menuStrip1").Items).Single(m => m.Name == name);
         }
 
-        /// <summary>A column of a grid bound to a DataTable, in display order</summary>
-        static List<string> Col(Control f, string grid, string col = "name") { return Col(C<DataGridView>(f, grid), col); }
-        static List<string> Col(DataGridView g, string col) { return g.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)[col].ToString()).ToList(); }
-
-        static DataGridViewRow Row(DataGridView g, string name) { return g.Rows[Col(g, "name").IndexOf(name)]; }
-
         /// <summary>Selects only the row named name in the Map grid, as a click on its row header does</summary>
         static void Select(Form map, string grid, string name) { var g = C<DataGridView>(map, grid); g.ClearSelection(); Row(g, name).Selected = true; }
-
-        /// <summary>Step: when dialog T is open, look at it, choose the row named name (if any), press button</summary>
-        static Func<bool> In<T>(string name, string button, Action<T> look = null) where T : Form
-        {
-            return () =>
-            {
-                var f = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (f == null) return false;
-                look?.Invoke(f);
-                if (name != null) { var g = C<DataGridView>(f, "gridItems"); g.CurrentCell = Row(g, name).Cells[0]; }
-                C<Button>(f, button).PerformClick();
-                return true;
-            };
-        }
-
-        /// <summary>Step: when Mono's MessageBox titled caption is open, press r's button (known by its text only)</summary>
-        static Func<bool> Answer(string caption, DialogResult r)
-        {
-            return () =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Text == caption);
-                box?.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == r.ToString()).PerformClick();
-                return box != null;
-            };
-        }
 
         /// <summary>Customer links, "GarroNex id:name of the QuickBooks customer the link's id points at"</summary>
         static List<string> Links(IEnumerable<(int t, long id, string qb)> items = null)
