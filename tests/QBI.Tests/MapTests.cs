@@ -134,6 +134,25 @@ namespace TalmeVel.Tests
         }
 
         [Fact]
+        public async Task Stale_link_check_removes_a_link_missing_in_QuickBooks_when_the_user_agrees()
+        {
+            await s.BehindLicenceAsync();
+            string acme = util.QBClients.Select("FullName = 'Acme Corp'")[0]["ID"].ToString();
+            util.QBIntegration.Items.Add(new IntegrationItem { AType = AyaType.Customer, ObjectId = 1, IntegrationItemId = acme, IntegrationItemName = "Acme Corp" });
+            util.QBIntegration.Items.Add(new IntegrationItem { AType = AyaType.Customer, ObjectId = 2, IntegrationItemId = "80000099-1", IntegrationItemName = "Gone Customer" });
+            await util.SaveIntegrationObject();
+            Task<bool> t = null;
+            using (var host = new Control())
+            {
+                Assert.NotEqual(IntPtr.Zero, host.Handle);
+                Drive(host, () => t = util.ValidateQuickBooksHasMappedItems(new System.Text.StringBuilder()), Answer("", DialogResult.Yes), () => t.IsCompleted);
+            }
+            Assert.True(await t);
+            Assert.Equal(new[] { "1:Acme Corp" }, Links());
+            Assert.Equal(new[] { "1:Acme Corp" }, await SavedLinks());
+        }
+
+        [Fact]
         public async Task An_error_is_logged_to_GarroNex_and_shown_cracked_in_a_copyable_box()
         {
             await s.BehindLicenceAsync();
