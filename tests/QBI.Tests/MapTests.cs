@@ -134,6 +134,31 @@ namespace TalmeVel.Tests
         }
 
         [Fact]
+        public async Task Export_a_vendor_to_QuickBooks_and_update_a_parts_prices_from_GarroNex()
+        {
+            await s.BehindLicenceAsync();
+            using (var map = new Map())
+            {
+                map.Show();
+                Drive(map, Menu(map, "vendorsToolStripMenuItem").PerformClick);
+                Select(map, "gridAya", "GarroNex Only Vendor");
+                Drive(map, Menu(map, "exportSelectedItemsToolStripMenuItem").PerformClick, Answer("Export GarroNex objects", DialogResult.Yes));
+                Assert.Contains("GarroNex Only Vendor", Col(map, "gridQB"));
+
+                Drive(map, Menu(map, "partsToolStripMenuItem").PerformClick);
+                Drive(map, Menu(map, "autoLinkToolStripMenuItem").PerformClick);
+                Select(map, "gridQB", "Gadget B");
+                Drive(map, Menu(map, "updateSelectedItemsToolStripMenuItem").PerformClick,
+                    In<MapApproveUpdateSelectedItems>(null, "btnOK", f => C<CheckBox>(f, "ckPriceOnly").Checked = true));
+                map.Close();
+            }
+            var company = s.ReadCompany();
+            Assert.Single(company["vendors"], v => (string)v["name"] == "GarroNex Only Vendor");
+            Assert.Equal(45m, (decimal)company["items"].Single(i => (string)i["name"] == "Gadget B")["salesPrice"]);
+            Assert.Contains(util.QBIntegration.Items, z => z.AType == AyaType.Vendor && z.IntegrationItemName == "GarroNex Only Vendor");
+        }
+
+        [Fact]
         public async Task Stale_link_check_removes_a_link_missing_in_QuickBooks_when_the_user_agrees()
         {
             await s.BehindLicenceAsync();
