@@ -30,7 +30,7 @@ namespace TalmeVel
         /// Lists the accounts of the filtered types and selects the stored one, or the first one
         /// listed when none is stored or it no longer exists.
         /// </summary>
-        private static void FillAccounts(ComboBox cb, string typeFilter, string accountRef)
+        internal static void FillAccounts(ComboBox cb, string typeFilter, string accountRef)
         {
             cb.DisplayMember = "FullName";
             cb.ValueMember = "ID";

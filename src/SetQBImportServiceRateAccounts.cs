@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Windows.Forms;
 using TalmeVel.Properties;
 
@@ -19,14 +18,7 @@ namespace TalmeVel
 
         private void SetQBImportServiceRateAccounts_Load(object sender, EventArgs e)
         {
-            cbIncome.DisplayMember = "FullName";
-            cbIncome.ValueMember = "ID";
-            cbIncome.DataSource = new DataView(util.QBAccounts, "Type IN ('Income','OtherIncome')", "FullName asc", DataViewRowState.CurrentRows);
-            if (!string.IsNullOrEmpty(util.QDat.QBServiceIncomeAccountRef))
-                cbIncome.SelectedValue = util.QDat.QBServiceIncomeAccountRef;
-            // A stored account that no longer exists falls back to the first one listed.
-            if (cbIncome.SelectedIndex == -1 && cbIncome.Items.Count > 0)
-                cbIncome.SelectedIndex = 0;
+            SetQBImportInventoryAccounts.FillAccounts(cbIncome, "Type IN ('Income','OtherIncome')", util.QDat.QBServiceIncomeAccountRef);
             btnOK.Enabled = cbIncome.SelectedIndex != -1;
         }
 
