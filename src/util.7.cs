@@ -649,6 +649,12 @@ namespace TalmeVel
             var dr = _dtQBItems.Rows.Find(im.IntegrationItemId);
             if (dr == null)
                 return;
+            qbitemtype itemtype = (qbitemtype)dr["Type"];
+            if (itemtype != qbitemtype.Inventory)
+            {
+                MessageBox.Show("Only inventory items in QuickBooks can be updated from GarroNex" + System.Environment.NewLine + "The item " + dr["FullName"].ToString() + " is of type: " + itemtype.ToString());
+                return;
+            }
 
             //Get the edit sequence, this is "optimistic concurrency"
             string sEditSequence = await GetInventoryItemEditSequenceAsync(im.IntegrationItemId);

@@ -22,8 +22,8 @@ namespace TalmeVel.Tests
             return All(C<MenuStrip>(f, "menuStrip1").Items).Single(m => m.Name == name);
         }
 
-        /// <summary>Selects only the row named name in the Map grid, as a click on its row header does</summary>
-        static void Select(Form map, string grid, string name) { var g = C<DataGridView>(map, grid); g.ClearSelection(); Row(g, name).Selected = true; }
+        /// <summary>Selects only the rows named in the Map grid, as clicks on their row headers do</summary>
+        static void Select(Form map, string grid, params string[] names) { var g = C<DataGridView>(map, grid); g.ClearSelection(); foreach (var name in names) Row(g, name).Selected = true; }
 
         /// <summary>Customer links, "GarroNex id:name of the QuickBooks customer the link's id points at"</summary>
         static List<string> Links(IEnumerable<(int t, long id, string qb)> items = null)
@@ -147,14 +147,17 @@ namespace TalmeVel.Tests
 
                 Drive(map, Menu(map, "partsToolStripMenuItem").PerformClick);
                 Drive(map, Menu(map, "autoLinkToolStripMenuItem").PerformClick);
-                Select(map, "gridQB", "Gadget B");
+                // a part linked to a non-inventory item is left as it is, with a message, and the update goes on
+                util.QBIntegration.Items.Add(new IntegrationItem { AType = AyaType.Part, ObjectId = 3, IntegrationItemId = util.QBItems.Select("FullName = 'Filter Pack'")[0]["ID"].ToString(), IntegrationItemName = "Filter Pack" });
+                Select(map, "gridQB", "Filter Pack", "Gadget B");
                 Drive(map, Menu(map, "updateSelectedItemsToolStripMenuItem").PerformClick,
-                    In<MapApproveUpdateSelectedItems>(null, "btnOK", f => C<CheckBox>(f, "ckPriceOnly").Checked = true));
+                    In<MapApproveUpdateSelectedItems>(null, "btnOK", f => C<CheckBox>(f, "ckPriceOnly").Checked = true), Answer("", DialogResult.OK));
                 map.Close();
             }
             var company = s.ReadCompany();
             Assert.Single(company["vendors"], v => (string)v["name"] == "GarroNex Only Vendor");
             Assert.Equal(45m, (decimal)company["items"].Single(i => (string)i["name"] == "Gadget B")["salesPrice"]);
+            Assert.Equal(9.95m, (decimal)company["items"].Single(i => (string)i["name"] == "Filter Pack")["salesPrice"]);
             Assert.Contains(util.QBIntegration.Items, z => z.AType == AyaType.Vendor && z.IntegrationItemName == "GarroNex Only Vendor");
         }
 
