@@ -544,7 +544,7 @@ namespace TalmeVel
             // 
             this.customerReferenceNumberToolStripMenuItem.Name = "customerReferenceNumberToolStripMenuItem";
             this.customerReferenceNumberToolStripMenuItem.Size = new System.Drawing.Size(223, 22);
-            this.customerReferenceNumberToolStripMenuItem.Tag = "~CREF~";
+            this.customerReferenceNumberToolStripMenuItem.Tag = "~CREF#~";
             this.customerReferenceNumberToolStripMenuItem.Text = "Customer reference number";
             // 
             // internalReferenceNumberToolStripMenuItem

@@ -80,7 +80,9 @@ namespace TalmeVel.Tests
             q.WorkorderItemLoanChargeAs = QBId(util.QBItems, "Loan Charge");
             q.OutsideServiceChargeAs = QBId(util.QBItems, "Outside Service");
             q.PostWOStatus = StatusId("Completed");
-            q.InvoiceHeaderTemplate = "Charges for work order: ~WO#~ ~CLIENT~";
+            // the customer reference field as the template editor's menu inserts it
+            using (var b = new InvoiceTemplateBuilder())
+                q.InvoiceHeaderTemplate = "Charges for work order: ~WO#~ ~CLIENT~ " + b.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(m => m.Name == "customerReferenceNumberToolStripMenuItem").Tag;
             q.InvoiceServiceTemplate = "Service by ~SERVICE_TECH~";
             await util.SaveIntegrationObject();
 
@@ -107,10 +109,10 @@ namespace TalmeVel.Tests
             var lines = inv["lines"].Select(z => (string)z["itemId"] == null ? (string)z["desc"] : QBName((string)z["itemId"]) + " " + (decimal)z["quantity"] + " @ " + (decimal)z["rate"]).ToList();
             Assert.Equal(new[]
             {
-                "Charges for work order: 1001 Acme Corp", "Widget A 2 @ 12.5", "SN: W-1001, W-1002", "Replaced worn widgets", "Gadget B 1 @ 45", "Widget A 1 @ 12.5",
+                "Charges for work order: 1001 Acme Corp PO-4001", "Widget A 2 @ 12.5", "SN: W-1001, W-1002", "Replaced worn widgets", "Gadget B 1 @ 45", "Widget A 1 @ 12.5",
                 "Labour - Standard 2 @ 85", "Labour - Standard 1 @ 120", "Travel - Local 30 @ 0.55", "Misc Expense 1 @ 15",
                 "Loan Charge 2 @ 15", "Outside Service 1 @ 120", "Service by Terry Tech", "Service by Terry Tech",
-                "Charges for work order: 1002 Acme Corp", "Gadget B 2 @ 45", "Labour - Standard 1.5 @ 85", "Travel - Local 12 @ 0.55", "Service by Terry Tech"
+                "Charges for work order: 1002 Acme Corp PO-4002", "Gadget B 2 @ 45", "Labour - Standard 1.5 @ 85", "Travel - Local 12 @ 0.55", "Service by Terry Tech"
             }, lines);
 
             foreach (long id in new long[] { 1, 2 })
