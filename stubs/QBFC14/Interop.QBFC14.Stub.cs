@@ -53,7 +53,6 @@ namespace Interop.QBFC14
     public interface IHostQuery : IQBBase { }
     public interface IHostRet : IQBBase
     {
-        IQBStringType ProductName { get; }
         IQBStringType Country { get; }
         IBSTRList SupportedQBXMLVersionList { get; }
     }
@@ -104,10 +103,8 @@ namespace Interop.QBFC14
     public interface ICustomerRet : IQBBase
     {
         IQBIDType ListID { get; }
-        IQBStringType Name { get; }
         IQBStringType FullName { get; }
         IQBStringType EditSequence { get; }
-        IQBBoolType IsActive { get; }
         IQBDateTimeType TimeCreated { get; }
         IQBDateTimeType TimeModified { get; }
         IAddress BillAddress { get; }
@@ -133,7 +130,6 @@ namespace Interop.QBFC14
         IQBStringType Fax { get; }
         IQBStringType AltPhone { get; }
         IQBStringType Email { get; }
-        IQBStringType Contact { get; }
         IQBStringType AccountNumber { get; }
         IQBBaseRef TermsRef { get; }
     }
@@ -158,7 +154,6 @@ namespace Interop.QBFC14
         IQBIDType ListID { get; }
         IQBStringType Name { get; }
         IQBStringType EditSequence { get; }
-        IQBBoolType IsActive { get; }
         IQBDateTimeType TimeCreated { get; }
         IQBDateTimeType TimeModified { get; }
         IAddress VendorAddress { get; }
@@ -200,8 +195,6 @@ namespace Interop.QBFC14
     {
         IQBIDType ListID { get; }
         IQBStringType FullName { get; }
-        IQBStringType EditSequence { get; }
-        IQBBoolType IsActive { get; }
         IORSalesPurchase ORSalesPurchase { get; }
     }
     public interface IItemNonInventoryRet : IItemServiceRet { }
@@ -211,7 +204,6 @@ namespace Interop.QBFC14
         IQBIDType ListID { get; }
         IQBStringType FullName { get; }
         IQBStringType EditSequence { get; }
-        IQBBoolType IsActive { get; }
         IQBStringType SalesDesc { get; }
         IQBPriceType SalesPrice { get; }
         IQBPriceType PurchaseCost { get; }
@@ -273,7 +265,6 @@ namespace Interop.QBFC14
     }
     public interface IInvoiceRet : IQBBase
     {
-        IQBIDType TxnID { get; }
         IQBStringType RefNumber { get; }
     }
 }

@@ -105,7 +105,6 @@ namespace Interop.QBFC14
         public IQBStringType Name => F("name");
         public IQBStringType FullName => F("name");
         public IQBStringType EditSequence => F("editSequence");
-        public IQBBoolType IsActive => F("isActive");
         public IQBDateTimeType TimeCreated => F("timeCreated");
         public IQBDateTimeType TimeModified => F("timeModified");
         public IAddress BillAddress => A("billAddress");
@@ -130,7 +129,6 @@ namespace Interop.QBFC14
         public IQBStringType Name => F("name");
         public IQBStringType FullName => F("name");
         public IQBStringType EditSequence => F("editSequence");
-        public IQBBoolType IsActive => F("isActive");
         public IORSalesPurchase ORSalesPurchase => new QbSalesPurchase(J, IsRet);
         public IQBStringType SalesDesc => F("salesDesc");
         public IQBPriceType SalesPrice => F("salesPrice");
@@ -181,7 +179,6 @@ namespace Interop.QBFC14
         public IQBBaseRef TemplateRef => R("templateId");
         public IQBBoolType IsToBePrinted => F("isToBePrinted");
         public IQBStringType Memo => F("memo");
-        public IQBIDType TxnID => F("txnId");
         public IQBStringType RefNumber => F("refNumber");
         public IORInvoiceLineAddList ORInvoiceLineAddList => this;
         public IORInvoiceLineAdd Append()
@@ -225,7 +222,6 @@ namespace Interop.QBFC14
     internal sealed class QbCompanyRet : QbBag, IHostRet, ICompanyRet
     {
         internal QbCompanyRet(JObject j) : base(j, true) { }
-        public IQBStringType ProductName => F("productName");
         public IQBStringType Country => F("country");
         public IQBStringType CompanyName => F("companyName");
         public IBSTRList SupportedQBXMLVersionList

@@ -2,7 +2,7 @@
 // on a JSON company file instead of a running QuickBooks.
 //
 // The company file (stubs/QBFC14/company.json is the sample, copied beside QBI.exe by the build):
-//   companyName, productName, country, supportedQBXMLVersions ["1.0", ... "13.0"],
+//   companyName, country, supportedQBXMLVersions ["1.0", ... "13.0"],
 //   customers / vendors: listId, name, isActive, editSequence, timeCreated, timeModified,
 //       billAddress + shipAddress (customers) or vendorAddress (vendors) {addr1..addr4, city, state,
 //       postalCode, country}, phone, fax, altPhone, email, contact, accountNumber, termsId (customers)

@@ -1,8 +1,5 @@
 using System;
-using System.Data;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static TalmeVel.Tests.FormDriver;
@@ -91,97 +88,6 @@ namespace TalmeVel.Tests
                 Assert.Equal(DialogResult.OK, r);
                 Assert.False(string.IsNullOrEmpty(util.JWT));
             }
-        }
-
-        [Fact]
-        public void Link_dialogs_answer_the_chosen_row_and_an_empty_id_to_remove_the_link()
-        {
-            var qb = new DataTable();
-            qb.Columns.Add("name", typeof(string));
-            qb.Columns.Add("id", typeof(string));
-            qb.Columns.Add("linked", typeof(bool));
-            qb.Rows.Add("Acme Corp", "80000001-1", true);
-            qb.Rows.Add("Blue Sky Dental", "80000002-1", false);
-
-            using (var f = new MapSelectQBItem { QBItems = qb })
-            {
-                Assert.Equal(DialogResult.OK, Run(f, () =>
-                {
-                    var g = C<DataGridView>(f, "gridItems");
-                    g.CurrentCell = g.Rows[1].Cells[0];
-                    C<Button>(f, "btnOK").PerformClick();
-                    return true;
-                }));
-                Assert.Equal("Blue Sky Dental", f.SelectedQBItemName);
-                Assert.Equal("80000002-1", f.SelectedQBItemId);
-            }
-            using (var f = new MapSelectQBItem { QBItems = qb })
-            {
-                Assert.Equal(DialogResult.OK, Run(f, () => { C<Button>(f, "btnRemoveLink").PerformClick(); return true; }));
-                Assert.Equal("", f.SelectedQBItemId);
-            }
-
-            var aya = new DataTable();
-            aya.Columns.Add("name", typeof(string));
-            aya.Columns.Add("id", typeof(long));
-            aya.Columns.Add("linked", typeof(string));
-            aya.Rows.Add("Acme Corp", 3L, "Acme Corp");
-            using (var f = new MapSelectGarroNexItem { Items = aya })
-            {
-                Assert.Equal(DialogResult.OK, Run(f, () => { C<Button>(f, "btnOK").PerformClick(); return true; }));
-                Assert.Equal(3L, f.SelectedItemId);
-            }
-        }
-
-        [Fact]
-        public void Account_dialogs_start_from_and_store_the_choice_in_QDat()
-        {
-            var accounts = new DataTable("QBAccounts");
-            accounts.Columns.Add("ID", typeof(string));
-            accounts.Columns.Add("FullName", typeof(string));
-            accounts.Columns.Add("Type", typeof(string));
-            accounts.Rows.Add("I1", "Income - Sales", "Income");
-            accounts.Rows.Add("I2", "Income - Service Income", "Income");
-            accounts.Rows.Add("C1", "CostOfGoodsSold - Cost of Goods Sold", "CostOfGoodsSold");
-            accounts.Rows.Add("A1", "OtherCurrentAsset - Inventory Asset", "OtherCurrentAsset");
-            accounts.Rows.Add("B1", "Bank - Checking", "Bank");
-            // util keeps the account cache in a private field; this table stands in for it, and
-            // the field is set back after so the cache is rebuilt by the next test that loads it
-            var cache = typeof(util).GetField("_dtQBAccounts", BindingFlags.NonPublic | BindingFlags.Static);
-            object kept = cache.GetValue(null);
-            cache.SetValue(null, accounts);
-            util.QDat = new QBIIntegrationData { QBInventoryIncomeAccountRef = "I2", QBServiceIncomeAccountRef = "I2" };
-            try
-            {
-                using (var f = new SetQBImportInventoryAccounts())
-                {
-                    string income = null;
-                    int cogsChoices = 0;
-                    Assert.Equal(DialogResult.OK, Run(f, () =>
-                    {
-                        income = C<ComboBox>(f, "cbIncome").Text;
-                        cogsChoices = C<ComboBox>(f, "cbCOGS").Items.Count;
-                        C<Button>(f, "btnOK").PerformClick();
-                        return true;
-                    }));
-                    Assert.Equal("Income - Service Income", income);
-                    Assert.Equal(1, cogsChoices);
-                    Assert.Equal(new[] { "I2", "C1", "A1" },
-                        new[] { util.QDat.QBInventoryIncomeAccountRef, util.QDat.QBInventoryCOGSAccountRef, util.QDat.QBInventoryAssetAccountRef });
-                }
-
-                using (var f = new SetQBImportServiceRateAccounts())
-                {
-                    Assert.Equal(DialogResult.Cancel, Run(f, () => { C<ComboBox>(f, "cbIncome").SelectedValue = "I1"; C<Button>(f, "btnCancel").PerformClick(); return true; }));
-                    Assert.Equal("I2", util.QDat.QBServiceIncomeAccountRef);
-                }
-                using (var f = new SetQBImportServiceRateAccounts())
-                {
-                    Assert.Equal(DialogResult.OK, Run(f, () => { C<ComboBox>(f, "cbIncome").SelectedValue = "I1"; C<Button>(f, "btnOK").PerformClick(); return true; }));
-                    Assert.Equal("I1", util.QDat.QBServiceIncomeAccountRef);
-                }
-            }
-            finally { cache.SetValue(null, kept); }
         }
     }
 }

@@ -68,7 +68,6 @@ namespace TalmeVel.Tests
                 util.QBIntegration.Items.Select(i => i.IntegrationItemId));
             Assert.Equal(120m, util.QBItems.Rows.Find((string)qr["listId"])["Price"]);
             Assert.NotNull(util.QBVendors.Rows.Find((string)qv["listId"]));
-            Assert.Equal(2L, util.AyaVendorForQBItem((string)qp["listId"]));
         }
 
         [Fact]

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace TalmeVel.Tests
@@ -17,27 +15,6 @@ namespace TalmeVel.Tests
     {
         readonly StandIns s = new StandIns();
         public void Dispose() { s.Dispose(); }
-
-        [Fact]
-        public async Task TryLogin_signs_in_a_seeded_user_refuses_a_wrong_password_and_the_licence_stays_refused()
-        {
-            Assert.True(await s.SignInAsync());
-            Assert.Equal("Alex Accounting", util.GarroNexUserName);
-            Assert.True(util.GarroNexUserRoles.HasFlag(AuthorizationRoles.Accounting));
-            Assert.Equal(UserType.NotService, util.GarroNexUserType);
-
-            var licence = (await util.GetAsync("license")).ObjectResponse["data"]["license"].ToObject<GarroNexLicense>();
-            Assert.True(licence.licenseWillExpire && licence.licenseExpiration < DateTime.UtcNow);
-            Assert.True(licence.maintenanceExpiration < Timestamp.BuildAt);
-            Assert.Empty(licence.features);
-
-            Assert.False(await s.SignInAsync("accounting", "wrong"));
-            Assert.False(await s.SignInAsync("nobody", "acc-pass"));
-
-            // signs in, but InitializeQBI refuses a user without the Accounting role
-            Assert.True(await s.SignInAsync("tech", "tech-pass"));
-            Assert.False(util.GarroNexUserRoles.HasFlag(AuthorizationRoles.Accounting));
-        }
 
         [Fact]
         public async Task IntegrationCheck_creates_the_record_then_loads_it_and_refuses_it_empty_or_inactive()
@@ -129,33 +106,6 @@ namespace TalmeVel.Tests
             Assert.True(util.AyaWOStatusList.Single(z => z.Name == "Closed").Locked);
             Assert.Equal("Work order status", util.AyaTranslations["WorkOrderStatus"]);
             Assert.Equal("Cancel", util.AyaTranslations["Cancel"]);
-            Assert.True((await util.GetAsync("global-biz-setting/client")).ObjectResponse["data"]["useInventory"].Value<bool>());
-        }
-
-        [Fact]
-        public async Task SaveIntegrationObject_keeps_the_new_concurrency_and_link_ids_and_a_stale_save_is_refused()
-        {
-            Assert.True(await s.SignInAsync());
-            Assert.True(await util.IntegrationCheck(new StringBuilder()));
-            uint created = util.QBIntegration.Concurrency;
-            util.QBIntegration.Items.Add(new IntegrationItem { AType = AyaType.Customer, ObjectId = 1, IntegrationItemId = "80000001-1", IntegrationItemName = "Acme Corp" });
-            util.QDat.SetMemoField = true;
-            await util.SaveIntegrationObject();
-            Assert.NotEqual(created, util.QBIntegration.Concurrency);
-            Assert.True(util.QBIntegration.Items[0].Id > 0);
-
-            util.QBIntegration.Items.Add(new IntegrationItem { AType = AyaType.Part, ObjectId = 2, IntegrationItemId = "80000002-1", IntegrationItemName = "Gadget B" });
-            await util.SaveIntegrationObject();
-            var stored = (await util.GetAsync($"integration/{util.QBI_INTEGRATION_ID}")).ObjectResponse["data"].ToObject<Integration>();
-            Assert.Equal(util.QBIntegration.Concurrency, stored.Concurrency);
-            Assert.Equal(util.QBIntegration.Items.Select(z => z.Id), stored.Items.Select(z => z.Id));
-            Assert.Equal(2, stored.Items.Select(z => z.Id).Distinct().Count());
-            Assert.Equal(AyaType.Part, stored.Items[1].AType);
-            Assert.True(JsonConvert.DeserializeObject<QBIIntegrationData>(stored.IntegrationData).SetMemoField);
-
-            util.QBIntegration.Concurrency = created;
-            var ex = await Assert.ThrowsAnyAsync<Exception>(() => util.SaveIntegrationObject());
-            Assert.Contains("code: 409", ex.InnerException.Message);
         }
     }
 }

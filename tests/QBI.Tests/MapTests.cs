@@ -134,24 +134,33 @@ namespace TalmeVel.Tests
         }
 
         [Fact]
-        public async Task Export_a_vendor_to_QuickBooks_and_update_a_parts_prices_from_GarroNex()
+        public async Task Export_a_vendor_and_a_part_to_QuickBooks_and_update_parts_prices_from_GarroNex()
         {
             await s.BehindLicenceAsync();
+            string QBId(DataTable t, string name) { return t.Select("FullName = '" + name + "'")[0]["ID"].ToString(); }
             using (var map = new Map())
             {
                 map.Show();
+                var export = Menu(map, "exportSelectedItemsToolStripMenuItem");
                 Drive(map, Menu(map, "vendorsToolStripMenuItem").PerformClick);
                 Select(map, "gridAya", "GarroNex Only Vendor");
-                Drive(map, Menu(map, "exportSelectedItemsToolStripMenuItem").PerformClick, Answer("Export GarroNex objects", DialogResult.Yes));
+                Drive(map, export.PerformClick, Answer("Export GarroNex objects", DialogResult.Yes));
                 Assert.Contains("GarroNex Only Vendor", Col(map, "gridQB"));
 
                 Drive(map, Menu(map, "partsToolStripMenuItem").PerformClick);
                 Drive(map, Menu(map, "autoLinkToolStripMenuItem").PerformClick);
                 // a part linked to a non-inventory item is left as it is, with a message, and the update goes on
-                util.QBIntegration.Items.Add(new IntegrationItem { AType = AyaType.Part, ObjectId = 3, IntegrationItemId = util.QBItems.Select("FullName = 'Filter Pack'")[0]["ID"].ToString(), IntegrationItemName = "Filter Pack" });
+                var filter = new IntegrationItem { AType = AyaType.Part, ObjectId = 3, IntegrationItemId = QBId(util.QBItems, "Filter Pack"), IntegrationItemName = "Filter Pack" };
+                util.QBIntegration.Items.Add(filter);
                 Select(map, "gridQB", "Filter Pack", "Gadget B");
                 Drive(map, Menu(map, "updateSelectedItemsToolStripMenuItem").PerformClick,
                     In<MapApproveUpdateSelectedItems>(null, "btnOK", f => C<CheckBox>(f, "ckPriceOnly").Checked = true), Answer("", DialogResult.OK));
+
+                // the part goes to QuickBooks with the income account chosen in the dialog
+                util.QBIntegration.Items.Remove(filter);
+                Select(map, "gridAya", "GarroNex Only Part");
+                Drive(map, export.PerformClick, Answer("Export GarroNex objects", DialogResult.Yes),
+                    In<SetQBImportInventoryAccounts>(null, "btnOK", f => C<ComboBox>(f, "cbIncome").SelectedValue = QBId(util.QBAccounts, "Income - Service Income")));
                 map.Close();
             }
             var company = s.ReadCompany();
@@ -159,6 +168,9 @@ namespace TalmeVel.Tests
             Assert.Equal(45m, (decimal)company["items"].Single(i => (string)i["name"] == "Gadget B")["salesPrice"]);
             Assert.Equal(9.95m, (decimal)company["items"].Single(i => (string)i["name"] == "Filter Pack")["salesPrice"]);
             Assert.Contains(util.QBIntegration.Items, z => z.AType == AyaType.Vendor && z.IntegrationItemName == "GarroNex Only Vendor");
+            var part = company["items"].Single(i => (string)i["name"] == "GarroNex Only Part");
+            Assert.Equal(new[] { "Income - Service Income", "CostOfGoodsSold - Cost of Goods Sold", "OtherCurrentAsset - Inventory Asset" },
+                new[] { "incomeAccountId", "cogsAccountId", "assetAccountId" }.Select(a => util.QBAccounts.Rows.Find((string)part[a])["FullName"]));
         }
 
         [Fact]

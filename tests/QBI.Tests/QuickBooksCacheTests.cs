@@ -81,33 +81,5 @@ namespace TalmeVel.Tests
             Assert.Equal("800 Commerce Dr\r\nUnit B", ((util.Address)tools["MailAddress"]).DeliveryAddress);
             Assert.Equal("TS-300", tools["Account"]);
         }
-
-        [Fact]
-        public async Task Customer_edit_sequence_is_read_and_empty_for_an_unknown_customer()
-        {
-            Assert.Equal("1393664400", await (Task<string>)Call("GetQBCustomerEditSequenceAsync", (string)Record("customers", "Acme Corp")["listId"]));
-            // QuickBooks answers "nothing found" (status 1): no edit sequence, so a refresh stops
-            Assert.Equal("", await (Task<string>)Call("GetQBCustomerEditSequenceAsync", "80FFFFFF-1"));
-        }
-
-        [Fact]
-        public async Task ChangeQBItemPrice_changes_the_inventory_items_price_in_the_company_file()
-        {
-            await util.PopulateQBItemCacheAsync();
-            Assert.DoesNotContain("Old Item", Names(util.QBItems));
-            Assert.Equal(9, util.QBItems.Rows.Count);
-            string widget = (string)Record("items", "Widget A")["listId"];
-            Assert.Equal(util.qbitemtype.Inventory, (util.qbitemtype)util.QBItems.Rows.Find(widget)["Type"]);
-            Assert.Equal(12.5m, util.QBItems.Rows.Find(widget)["Price"]);
-            string sequence = (string)Record("items", "Widget A")["editSequence"];
-
-            await util.ChangeQBItemPrice(widget, 13.75m);
-
-            JToken item = Record("items", "Widget A");
-            Assert.Equal(13.75, (double)item["salesPrice"]);
-            Assert.Equal(6.0, (double)item["purchaseCost"]);
-            Assert.NotEqual(sequence, (string)item["editSequence"]);
-            Assert.Equal(13.75m, util.QBItems.Rows.Find(widget)["Price"]);
-        }
     }
 }

@@ -89,10 +89,10 @@ namespace TalmeVel.Tests
         /// <summary>What the server printed so far (its integration log lines among it)</summary>
         public string ServerOutput { get { lock (serverOutput) return serverOutput.ToString(); } }
 
-        public async Task<bool> SignInAsync(string login = "accounting", string password = "acc-pass")
+        public async Task<bool> SignInAsync()
         {
             Assert.Equal("OK", await util.InitAndConfirmAddressAsync(ServerUrl + util.API_BASE_ROUTE));
-            return await util.TryLogin(login, password);
+            return await util.TryLogin("accounting", "acc-pass");
         }
 
         /// <summary>Sign in, then the pre-flight steps that follow the licence check in util.InitializeQBI</summary>

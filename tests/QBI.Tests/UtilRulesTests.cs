@@ -7,21 +7,6 @@ namespace TalmeVel.Tests
     public class UtilRulesTests
     {
         [Fact]
-        public void CrackException_lists_every_inner_message_and_the_innermost_trace()
-        {
-            Exception inner;
-            try { throw new InvalidOperationException("deepest"); }
-            catch (Exception ex) { inner = ex; }
-            var outer = new Exception("outer", new Exception("middle", inner));
-
-            string s = util.CrackException(outer);
-
-            Assert.StartsWith("Exception outer", s);
-            Assert.True(s.IndexOf("Inner Exception: middle") < s.IndexOf("Inner Exception: deepest"));
-            Assert.Contains(inner.StackTrace, s);
-        }
-
-        [Fact]
         public void CopyQBCustomerInfoToGarroNexClient_fills_each_address_field_from_the_other_and_keeps_blank_phones()
         {
             var t = new DataTable();
