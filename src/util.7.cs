@@ -255,6 +255,29 @@ namespace TalmeVel
         }
         #endregion QBItems
 
+        /// <summary>
+        /// Sends the request in qmsgs to QuickBooks in a session of its own and answers its result
+        /// record; a status other than 0 throws with QuickBooks' message and code. The session is
+        /// ended either way.
+        /// </summary>
+        private static IQBBase QBDoOneRequest(QBSessionManager s, IMsgSetRequest qmsgs)
+        {
+            s.OpenConnection2("", "GarroNex QBI", ENConnectionType.ctLocalQBDLaunchUI);
+            s.BeginSession("", ENOpenMode.omDontCare);
+            try
+            {
+                IResponse r = s.DoRequests(qmsgs).ResponseList.GetAt(0);
+                if (r.StatusCode != 0)
+                    throw new ApplicationException(r.StatusMessage + " Code: " + r.StatusCode.ToString());
+                return r.Detail;
+            }
+            finally
+            {
+                s.EndSession();
+                s.CloseConnection();
+            }
+        }
+
         #region Vendors to QuickBooks
 
         /// <summary>
@@ -274,10 +297,9 @@ namespace TalmeVel
             if (sName != vendor.Name)
                 alErrors.Add("ImportAyaVendor: GarroNex vendor name exceeds 41 character limit for QuickBooks\r\nName: " + vendor.Name + "\r\nwill be imported as: " + sName);
 
-            QBSessionManager s = new QBSessionManager();
-            bool bSessionBegun = false;
             try
             {
+                var s = new QBSessionManager();
                 var qmsgs = getLatestMsgSetRequest(s);
                 qmsgs.Attributes.OnError = ENRqOnError.roeStop;
 
@@ -285,20 +307,7 @@ namespace TalmeVel
                 qVendor.Name.SetValue(sName);
                 CopyGarroNexVendorToQB(vendor, qVendor);
 
-                s.OpenConnection2("", "GarroNex QBI", ENConnectionType.ctLocalQBDLaunchUI);
-                s.BeginSession("", ENOpenMode.omDontCare);
-                bSessionBegun = true;
-
-                IResponse r = s.DoRequests(qmsgs).ResponseList.GetAt(0);
-                if (r.StatusCode != 0)
-                    throw new ApplicationException(r.StatusMessage + " Code: " + r.StatusCode.ToString());
-
-                IVendorRet qRet = (IVendorRet)r.Detail;
-
-                qmsgs.ClearRequests();
-                s.EndSession();
-                bSessionBegun = false;
-                s.CloseConnection();
+                IVendorRet qRet = (IVendorRet)QBDoOneRequest(s, qmsgs);
 
                 //store the new row as QuickBooks holds it
                 DataRow dr = _dtQBVendors.NewRow();
@@ -317,12 +326,6 @@ namespace TalmeVel
             }
             catch (Exception exc)
             {
-                if (bSessionBegun)
-                {
-                    s.EndSession();
-                    s.CloseConnection();
-                }
-
                 if (exc.InnerException != null)
                 {
                     exc = exc.InnerException;
@@ -357,10 +360,9 @@ namespace TalmeVel
 
             string sName = T(41, vendor.Name);
 
-            var s = new QBSessionManager();
-            bool bSessionBegun = false;
             try
             {
+                var s = new QBSessionManager();
                 var qmsgs = getLatestMsgSetRequest(s);
                 qmsgs.Attributes.OnError = ENRqOnError.roeStop;
 
@@ -370,20 +372,7 @@ namespace TalmeVel
                 qVendor.Name.SetValue(sName);
                 CopyGarroNexVendorToQB(vendor, qVendor);
 
-                s.OpenConnection2("", "GarroNex QBI", ENConnectionType.ctLocalQBDLaunchUI);
-                s.BeginSession("", ENOpenMode.omDontCare);
-                bSessionBegun = true;
-
-                IResponse r = s.DoRequests(qmsgs).ResponseList.GetAt(0);
-                if (r.StatusCode != 0)
-                    throw new ApplicationException(r.StatusMessage + " Code: " + r.StatusCode.ToString());
-
-                IVendorRet qRet = (IVendorRet)r.Detail;
-
-                qmsgs.ClearRequests();
-                s.EndSession();
-                bSessionBegun = false;
-                s.CloseConnection();
+                IVendorRet qRet = (IVendorRet)QBDoOneRequest(s, qmsgs);
 
                 //also refresh the local copy from QB
                 drv.ItemArray = QBVendorRow(qRet);
@@ -394,12 +383,6 @@ namespace TalmeVel
             }
             catch (Exception exc)
             {
-                if (bSessionBegun)
-                {
-                    s.EndSession();
-                    s.CloseConnection();
-                }
-
                 if (exc.InnerException != null)
                 {
                     exc = exc.InnerException;
@@ -497,10 +480,9 @@ namespace TalmeVel
             if (sName != sRateName)
                 alErrors.Add(sCaller + ": GarroNex rate name exceeds 31 character limit for QuickBooks\r\nName: " + sRateName + "\r\nwill be imported as: " + sName);
 
-            QBSessionManager s = new QBSessionManager();
-            bool bSessionBegun = false;
             try
             {
+                var s = new QBSessionManager();
                 var qmsgs = getLatestMsgSetRequest(s);
                 qmsgs.Attributes.OnError = ENRqOnError.roeStop;
 
@@ -510,20 +492,7 @@ namespace TalmeVel
                 qItem.ORSalesPurchase.SalesOrPurchase.ORPrice.Price.SetValue((double)dCharge);
                 qItem.ORSalesPurchase.SalesOrPurchase.AccountRef.ListID.SetValue(QDat.QBServiceIncomeAccountRef);
 
-                s.OpenConnection2("", "GarroNex QBI", ENConnectionType.ctLocalQBDLaunchUI);
-                s.BeginSession("", ENOpenMode.omDontCare);
-                bSessionBegun = true;
-
-                IResponse r = s.DoRequests(qmsgs).ResponseList.GetAt(0);
-                if (r.StatusCode != 0)
-                    throw new ApplicationException(r.StatusMessage + " Code: " + r.StatusCode.ToString());
-
-                IItemServiceRet qRet = (IItemServiceRet)r.Detail;
-
-                qmsgs.ClearRequests();
-                s.EndSession();
-                bSessionBegun = false;
-                s.CloseConnection();
+                IItemServiceRet qRet = (IItemServiceRet)QBDoOneRequest(s, qmsgs);
 
                 _dtQBItems.Rows.Add(QBItemRow(qRet, qbitemtype.Service));
 
@@ -538,12 +507,6 @@ namespace TalmeVel
             }
             catch (Exception exc)
             {
-                if (bSessionBegun)
-                {
-                    s.EndSession();
-                    s.CloseConnection();
-                }
-
                 if (exc.InnerException != null)
                 {
                     exc = exc.InnerException;
@@ -571,10 +534,9 @@ namespace TalmeVel
             if (sName != part.Name)
                 alErrors.Add("ImportAyaPart: GarroNex part name exceeds 31 character limit for QuickBooks\r\nName: " + part.Name + "\r\nwill be imported as: " + sName);
 
-            QBSessionManager s = new QBSessionManager();
-            bool bSessionBegun = false;
             try
             {
+                var s = new QBSessionManager();
                 var qmsgs = getLatestMsgSetRequest(s);
                 qmsgs.Attributes.OnError = ENRqOnError.roeStop;
 
@@ -590,20 +552,7 @@ namespace TalmeVel
                 if (sVendor != null)
                     qItem.PrefVendorRef.ListID.SetValue(sVendor);
 
-                s.OpenConnection2("", "GarroNex QBI", ENConnectionType.ctLocalQBDLaunchUI);
-                s.BeginSession("", ENOpenMode.omDontCare);
-                bSessionBegun = true;
-
-                IResponse r = s.DoRequests(qmsgs).ResponseList.GetAt(0);
-                if (r.StatusCode != 0)
-                    throw new ApplicationException(r.StatusMessage + " Code: " + r.StatusCode.ToString());
-
-                IItemInventoryRet qRet = (IItemInventoryRet)r.Detail;
-
-                qmsgs.ClearRequests();
-                s.EndSession();
-                bSessionBegun = false;
-                s.CloseConnection();
+                IItemInventoryRet qRet = (IItemInventoryRet)QBDoOneRequest(s, qmsgs);
 
                 _dtQBItems.Rows.Add(QBItemRow(qRet, qbitemtype.Inventory));
 
@@ -618,12 +567,6 @@ namespace TalmeVel
             }
             catch (Exception exc)
             {
-                if (bSessionBegun)
-                {
-                    s.EndSession();
-                    s.CloseConnection();
-                }
-
                 if (exc.InnerException != null)
                 {
                     exc = exc.InnerException;
@@ -661,10 +604,9 @@ namespace TalmeVel
 
             string sName = T(31, part.Name);
 
-            var s = new QBSessionManager();
-            bool bSessionBegun = false;
             try
             {
+                var s = new QBSessionManager();
                 var qmsgs = getLatestMsgSetRequest(s);
                 qmsgs.Attributes.OnError = ENRqOnError.roeStop;
 
@@ -682,20 +624,7 @@ namespace TalmeVel
                         qItem.PrefVendorRef.ListID.SetValue(sVendor);
                 }
 
-                s.OpenConnection2("", "GarroNex QBI", ENConnectionType.ctLocalQBDLaunchUI);
-                s.BeginSession("", ENOpenMode.omDontCare);
-                bSessionBegun = true;
-
-                IResponse r = s.DoRequests(qmsgs).ResponseList.GetAt(0);
-                if (r.StatusCode != 0)
-                    throw new ApplicationException(r.StatusMessage + " Code: " + r.StatusCode.ToString());
-
-                IItemInventoryRet qRet = (IItemInventoryRet)r.Detail;
-
-                qmsgs.ClearRequests();
-                s.EndSession();
-                bSessionBegun = false;
-                s.CloseConnection();
+                IItemInventoryRet qRet = (IItemInventoryRet)QBDoOneRequest(s, qmsgs);
 
                 //also refresh the local copy from QB
                 dr.ItemArray = QBItemRow(qRet, (qbitemtype)dr["Type"]);
@@ -706,12 +635,6 @@ namespace TalmeVel
             }
             catch (Exception exc)
             {
-                if (bSessionBegun)
-                {
-                    s.EndSession();
-                    s.CloseConnection();
-                }
-
                 if (exc.InnerException != null)
                 {
                     exc = exc.InnerException;
