@@ -627,7 +627,7 @@ namespace TalmeVel
                 IItemInventoryRet qRet = (IItemInventoryRet)QBDoOneRequest(s, qmsgs);
 
                 //also refresh the local copy from QB
-                dr.ItemArray = QBItemRow(qRet, (qbitemtype)dr["Type"]);
+                dr.ItemArray = QBItemRow(qRet, itemtype);
 
                 //refresh value in passed object
                 im.IntegrationItemName = dr["FullName"].ToString();
