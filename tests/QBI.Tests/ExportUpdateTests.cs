@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static TalmeVel.Tests.StandIns;
 
 namespace TalmeVel.Tests
 {
@@ -21,8 +22,6 @@ namespace TalmeVel.Tests
         JObject QB(string list, string name) { return s.ReadCompany()[list].OfType<JObject>().Single(r => (string)r["name"] == name); }
 
         static async Task<JObject> Aya(string route) { return (JObject)(await util.GetAsync(route)).ObjectResponse["data"]; }
-
-        static string QBId(DataTable t, string name) { return t.Select("FullName = '" + name + "'")[0]["ID"].ToString(); }
 
         static IntegrationItem Link(AyaType t, long id, DataTable qb, string name)
         {

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static TalmeVel.Tests.StandIns;
 
 namespace TalmeVel.Tests
 {
@@ -18,8 +19,6 @@ namespace TalmeVel.Tests
     {
         readonly StandIns s = new StandIns();
         public void Dispose() { s.Dispose(); }
-
-        static string QBId(DataTable t, string name) { return t.Select("FullName = '" + name + "'")[0]["ID"].ToString(); }
 
         /// <summary>
         /// Link the GarroNex customers, rates and parts whose names match QuickBooks records, as

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using static TalmeVel.Tests.FormDriver;
+using static TalmeVel.Tests.StandIns;
 
 namespace TalmeVel.Tests
 {
@@ -56,7 +56,7 @@ namespace TalmeVel.Tests
         public async Task View_lists_active_records_per_type_and_filters_linked_or_unlinked()
         {
             await s.BehindLicenceAsync();
-            string acme = util.QBClients.Select("FullName = 'Acme Corp'")[0]["ID"].ToString();
+            string acme = QBId(util.QBClients, "Acme Corp");
             util.QBIntegration.Items.Add(new IntegrationItem { AType = AyaType.Customer, ObjectId = 1, IntegrationItemId = acme, IntegrationItemName = "Acme Corp" });
             using (var map = new Map())
             {
@@ -137,7 +137,6 @@ namespace TalmeVel.Tests
         public async Task Export_a_vendor_and_a_part_to_QuickBooks_and_update_parts_prices_from_GarroNex()
         {
             await s.BehindLicenceAsync();
-            string QBId(DataTable t, string name) { return t.Select("FullName = '" + name + "'")[0]["ID"].ToString(); }
             using (var map = new Map())
             {
                 map.Show();
@@ -177,7 +176,7 @@ namespace TalmeVel.Tests
         public async Task Stale_link_check_removes_a_link_missing_in_QuickBooks_when_the_user_agrees()
         {
             await s.BehindLicenceAsync();
-            string acme = util.QBClients.Select("FullName = 'Acme Corp'")[0]["ID"].ToString();
+            string acme = QBId(util.QBClients, "Acme Corp");
             util.QBIntegration.Items.Add(new IntegrationItem { AType = AyaType.Customer, ObjectId = 1, IntegrationItemId = acme, IntegrationItemName = "Acme Corp" });
             util.QBIntegration.Items.Add(new IntegrationItem { AType = AyaType.Customer, ObjectId = 2, IntegrationItemId = "80000099-1", IntegrationItemName = "Gone Customer" });
             await util.SaveIntegrationObject();

@@ -110,6 +110,9 @@ namespace TalmeVel.Tests
             Assert.True(await util.EnsureAccountingIntegrationWorkOrderStatus(errors), errors.ToString());
         }
 
+        /// <summary>The ListID of the record named name in a QuickBooks cache table</summary>
+        internal static string QBId(System.Data.DataTable t, string name) { return t.Select("FullName = '" + name + "'")[0]["ID"].ToString(); }
+
         public JObject ReadCompany()
         {
             return JObject.Parse(File.ReadAllText(CompanyFile));
