@@ -684,6 +684,7 @@ namespace TalmeVel
                 // Any result other than Cancel continues with the name and id the dialog reports.
                 if (result == DialogResult.Cancel)
                 {
+                    mapQBItem.Dispose();
                     return;
                 }
 
@@ -713,8 +714,10 @@ namespace TalmeVel
                 //display to confirm selection and it gives the user a chance to review and approve or cancel
                 if (confirm.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 {
+                    confirm.Dispose();
                     return;
                 }
+                confirm.Dispose();
 
 
                 foreach (DataGridViewRow dr in gridAya.SelectedRows)
@@ -805,6 +808,7 @@ namespace TalmeVel
                 // pass the current Show filter.
                 if (mapAyaItem.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
                 {
+                    mapAyaItem.Dispose();
                     return;
                 }
 

@@ -685,6 +685,7 @@ namespace TalmeVel
 
             var s = new QBSessionManager();
             bool bSessionBegun = false;
+            bool bConnectionOpen = false;
             try
             {
 
@@ -700,17 +701,6 @@ namespace TalmeVel
                 // stops with no changes when it comes back empty.
                 qCust.EditSequence.SetValue(sEditSequence);
 
-                //also refresh the local copy from QB        
-                drc["FullName"] = sName;
-                drc["MailAddress"] = new Address();
-                drc["StreetAddress"] = new Address();
-                drc["Phone"] = "";
-                drc["Fax"] = "";
-                drc["AltPhone"] = "";
-                drc["Email"] = "";
-                drc["Contact"] = "";
-                drc["Modified"] = DateTime.Now;
-                drc["Account"] = "";
                 //set name
                 qCust.Name.SetValue(sName);
 
@@ -797,6 +787,7 @@ namespace TalmeVel
                 // that throws while building it never reaches QuickBooks and needs no session
                 // cleanup.
                 s.OpenConnection2("", "GarroNex QBI", ENConnectionType.ctLocalQBDLaunchUI);
+                bConnectionOpen = true;
                 s.BeginSession("", ENOpenMode.omDontCare);
                 bSessionBegun = true;
 
@@ -814,11 +805,17 @@ namespace TalmeVel
                 // existing IntegrationItemId.
                 qRet.ListID.GetValue();
 
+                //also refresh the local copy from QB, as QuickBooks now holds it
+                drc["FullName"] = sName;
+                CopyQBCustomerRetToRow(qRet, drc, sName);
+                drc["Modified"] = DateTime.Now;
+
                 // The session ends and bSessionBegun is cleared before CloseConnection, so a throw
                 // from CloseConnection does not make the catch end the session a second time.
                 qmsgs.ClearRequests();
                 s.EndSession();
                 bSessionBegun = false;
+                bConnectionOpen = false;
                 s.CloseConnection();
 
                 //refresh value in passed object
@@ -828,13 +825,16 @@ namespace TalmeVel
             }
             catch (Exception exc)
             {
-                // The session is ended and closed only if BeginSession succeeded. A failure while
-                // building the request or opening the connection skips this.
+                // The session is ended and closed only if BeginSession succeeded; if only the
+                // connection opened, it alone is closed. A failure while building the request or
+                // opening the connection skips this.
                 if (bSessionBegun)
                 {
                     s.EndSession();
                     s.CloseConnection();
                 }
+                else if (bConnectionOpen)
+                    s.CloseConnection();
 
                 // Only one level of inner exception is unwrapped for the message, unlike
                 // CrackException, which walks the whole chain.
@@ -849,6 +849,23 @@ namespace TalmeVel
         }
 
 
+
+        /// <summary>
+        /// Fills a QBClients row's addresses, phones, email, contact and account from the customer
+        /// QuickBooks returned, as PopulateQBClientCacheAsync reads them
+        /// </summary>
+        private static void CopyQBCustomerRetToRow(ICustomerRet qRet, DataRow dr, string sName)
+        {
+            string sContact = ProcessQBString(qRet.Contact);
+            dr["MailAddress"] = ProcessAddress(qRet.BillAddress, sName, sContact);
+            dr["StreetAddress"] = ProcessAddress(qRet.ShipAddress, sName, sContact);
+            dr["Phone"] = ProcessQBString(qRet.Phone);
+            dr["Fax"] = ProcessQBString(qRet.Fax);
+            dr["AltPhone"] = ProcessQBString(qRet.AltPhone);
+            dr["Email"] = ProcessQBString(qRet.Email);
+            dr["Contact"] = sContact;
+            dr["Account"] = ProcessQBString(qRet.AccountNumber);
+        }
 
         /// <summary>
         /// Imports an GarroNex client to Quickbooks
@@ -880,6 +897,7 @@ namespace TalmeVel
 
             QBSessionManager s = new QBSessionManager();
             bool bSessionBegun = false;
+            bool bConnectionOpen = false;
             try
             {
 
@@ -888,22 +906,10 @@ namespace TalmeVel
 
                 var qCust = qmsgs.AppendCustomerAddRq();
 
-                // The new local row is filled now but added to _dtQBClients only after QuickBooks
-                // returns the new ListID, because that ListID becomes the row's ID.
+                // The new local row is filled and added to _dtQBClients only after QuickBooks
+                // returns the new customer, because its ListID becomes the row's ID.
                 DataRow dr = _dtQBClients.NewRow();
 
-                dr["FullName"] = sName;
-                dr["MailAddress"] = new Address();
-                dr["StreetAddress"] = new Address();
-                dr["Phone"] = "";
-                dr["Fax"] = "";
-                dr["AltPhone"] = "";
-                dr["Email"] = "";
-                dr["Contact"] = "";
-                // Created and Modified are set to DateTime.MinValue on the new local row.
-                dr["Created"] = DateTime.MinValue;
-                dr["Modified"] = DateTime.MinValue;
-                dr["Account"] = "";
                 //set name
                 qCust.Name.SetValue(sName);
 
@@ -977,6 +983,7 @@ namespace TalmeVel
                 qCust.TermsRef.ListID.SetValue(QDat.TermsDefault);
 
                 s.OpenConnection2("", "GarroNex QBI", ENConnectionType.ctLocalQBDLaunchUI);
+                bConnectionOpen = true;
                 s.BeginSession("", ENOpenMode.omDontCare);
                 bSessionBegun = true;
 
@@ -990,9 +997,16 @@ namespace TalmeVel
 
                 string sID = qRet.ListID.GetValue();
 
+                dr["FullName"] = sName;
+                CopyQBCustomerRetToRow(qRet, dr, sName);
+                // Created and Modified are set to DateTime.MinValue on the new local row.
+                dr["Created"] = DateTime.MinValue;
+                dr["Modified"] = DateTime.MinValue;
+
                 qmsgs.ClearRequests();
                 s.EndSession();
                 bSessionBegun = false;
+                bConnectionOpen = false;
                 s.CloseConnection();
 
                 //get all other values and store row
@@ -1022,6 +1036,8 @@ namespace TalmeVel
                     s.EndSession();
                     s.CloseConnection();
                 }
+                else if (bConnectionOpen)
+                    s.CloseConnection();
 
                 if (exc.InnerException != null)
                 {

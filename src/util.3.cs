@@ -100,6 +100,7 @@ namespace TalmeVel
             IResponse response;
             IInvoiceRet invoiceret;
             bool booSessionBegun = false;
+            bool booConnectionOpen = false;
             List<WorkOrderItem> WorkOrderItems;
 
             try
@@ -544,6 +545,7 @@ namespace TalmeVel
                 // ctLocalQBDLaunchUI may start QuickBooks if it is not running; the empty file
                 // name means the currently open company file is used.
                 sessionManager.OpenConnection2("", "GarroNex QBI", ENConnectionType.ctLocalQBDLaunchUI);
+                booConnectionOpen = true;
 
                 sessionManager.BeginSession("", ENOpenMode.omDontCare);
                 booSessionBegun = true;
@@ -570,6 +572,7 @@ namespace TalmeVel
                 requestSet.ClearRequests();
                 sessionManager.EndSession();
                 booSessionBegun = false;
+                booConnectionOpen = false;
                 sessionManager.CloseConnection();
 
                 //New concurrency.
@@ -647,6 +650,8 @@ namespace TalmeVel
                     sessionManager.EndSession();
                     sessionManager.CloseConnection();
                 }
+                else if (booConnectionOpen)
+                    sessionManager.CloseConnection();
 
                 // Only the first inner exception replaces the outer one, so the message shown is
                 // usually the underlying HTTP or SDK error rather than a wrapper.

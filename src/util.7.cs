@@ -24,6 +24,7 @@ namespace TalmeVel
             {
                 var sessionManager = new QBSessionManager();
                 bool booSessionBegun = false;
+                bool booConnectionOpen = false;
                 try
                 {
                     // Version 1.0 is the oldest request set, so every QuickBooks answers it; the
@@ -34,6 +35,7 @@ namespace TalmeVel
                     requestMsgSet.AppendCompanyQueryRq();
 
                     sessionManager.OpenConnection2("", "GarroNex QBI", ENConnectionType.ctLocalQBDLaunchUI);
+                    booConnectionOpen = true;
                     sessionManager.BeginSession("", ENOpenMode.omDontCare);
                     booSessionBegun = true;
                     IResponseList responses = sessionManager.DoRequests(requestMsgSet).ResponseList;
@@ -61,6 +63,7 @@ namespace TalmeVel
 
                     sessionManager.EndSession();
                     booSessionBegun = false;
+                    booConnectionOpen = false;
                     sessionManager.CloseConnection();
                     return pfstat.OK;
                 }
@@ -72,6 +75,8 @@ namespace TalmeVel
                         sessionManager.EndSession();
                         sessionManager.CloseConnection();
                     }
+                    else if (booConnectionOpen)
+                        sessionManager.CloseConnection();
                     if (MessageBox.Show("QBI can not connect to QuickBooks:\r\n" + ex.Message + "\r\n\r\nStart QuickBooks, open the company file and select Retry\r\nor select Cancel to exit QBI",
                         "QuickBooks connection", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning) == DialogResult.Cancel)
                         return pfstat.Cancel;
@@ -87,22 +92,28 @@ namespace TalmeVel
         {
             Waiting w = new Waiting();
             w.Show();
-            w.Ops = "Reading from QuickBooks...";
-            w.Step = "Classes";
-            await PopulateQBClassCacheAsync();
-            w.Step = "Invoice templates";
-            await PopulateQBInvoiceTemplatesAsync();
-            w.Step = "Customers";
-            await PopulateQBClientCacheAsync();
-            w.Step = "Vendors";
-            await PopulateQBVendorCacheAsync();
-            w.Step = "Accounts";
-            await PopulateQBAccountCacheAsync();
-            w.Step = "Terms";
-            await PopulateQBTermsCache();
-            w.Step = "Items";
-            await PopulateQBItemCacheAsync();
-            w.Close();
+            try
+            {
+                w.Ops = "Reading from QuickBooks...";
+                w.Step = "Classes";
+                await PopulateQBClassCacheAsync();
+                w.Step = "Invoice templates";
+                await PopulateQBInvoiceTemplatesAsync();
+                w.Step = "Customers";
+                await PopulateQBClientCacheAsync();
+                w.Step = "Vendors";
+                await PopulateQBVendorCacheAsync();
+                w.Step = "Accounts";
+                await PopulateQBAccountCacheAsync();
+                w.Step = "Terms";
+                await PopulateQBTermsCache();
+                w.Step = "Items";
+                await PopulateQBItemCacheAsync();
+            }
+            finally
+            {
+                w.Close();
+            }
         }
         #endregion QuickBooks connection
 
@@ -138,6 +149,7 @@ namespace TalmeVel
 
             var sessionManager = new QBSessionManager();
             bool booSessionBegun = false;
+            bool booConnectionOpen = false;
             try
             {
                 IMsgSetRequest requestMsgSet = getLatestMsgSetRequest(sessionManager);
@@ -147,6 +159,7 @@ namespace TalmeVel
                 ql.ORListQuery.ListFilter.ActiveStatus.SetValue(ENActiveStatus.asActiveOnly);
 
                 sessionManager.OpenConnection2("", "GarroNex QBI", ENConnectionType.ctLocalQBDLaunchUI);
+                booConnectionOpen = true;
                 sessionManager.BeginSession("", ENOpenMode.omDontCare);
                 booSessionBegun = true;
                 IResponse response = sessionManager.DoRequests(requestMsgSet).ResponseList.GetAt(0);
@@ -186,6 +199,7 @@ namespace TalmeVel
 
                 sessionManager.EndSession();
                 booSessionBegun = false;
+                booConnectionOpen = false;
                 sessionManager.CloseConnection();
             }
             catch (Exception ex)
@@ -196,6 +210,8 @@ namespace TalmeVel
                     sessionManager.EndSession();
                     sessionManager.CloseConnection();
                 }
+                else if (booConnectionOpen)
+                    sessionManager.CloseConnection();
                 throw;
             }
         }
@@ -257,23 +273,29 @@ namespace TalmeVel
 
         /// <summary>
         /// Sends the request in qmsgs to QuickBooks in a session of its own and answers its result
-        /// record; a status other than 0 throws with QuickBooks' message and code. The session is
-        /// ended either way.
+        /// record; a status other than 0 throws with QuickBooks' message and code. The session and
+        /// the connection are ended either way.
         /// </summary>
         private static IQBBase QBDoOneRequest(QBSessionManager s, IMsgSetRequest qmsgs)
         {
             s.OpenConnection2("", "GarroNex QBI", ENConnectionType.ctLocalQBDLaunchUI);
-            s.BeginSession("", ENOpenMode.omDontCare);
             try
             {
-                IResponse r = s.DoRequests(qmsgs).ResponseList.GetAt(0);
-                if (r.StatusCode != 0)
-                    throw new ApplicationException(r.StatusMessage + " Code: " + r.StatusCode.ToString());
-                return r.Detail;
+                s.BeginSession("", ENOpenMode.omDontCare);
+                try
+                {
+                    IResponse r = s.DoRequests(qmsgs).ResponseList.GetAt(0);
+                    if (r.StatusCode != 0)
+                        throw new ApplicationException(r.StatusMessage + " Code: " + r.StatusCode.ToString());
+                    return r.Detail;
+                }
+                finally
+                {
+                    s.EndSession();
+                }
             }
             finally
             {
-                s.EndSession();
                 s.CloseConnection();
             }
         }

@@ -111,10 +111,10 @@ namespace TalmeVel
             };
 
           
-            // The login POST goes through the retrying PostAsync, so bad credentials make three
-            // attempts and throw instead of returning false.
+            // The login POST is sent once, not through the retrying PostAsync, so bad credentials
+            // are not posted three times; a refused login throws with the server's error.
             return ProcessLoginResponse(
-                await PostAsync("login", JsonConvert.SerializeObject(postob))
+                await TryPostAsync("login", JsonConvert.SerializeObject(postob))
             );
         }
 
@@ -242,8 +242,8 @@ namespace TalmeVel
         public static async Task<ApiResponse> PostAsync(string route, string s = null)
         {
             Exception FirstException = null;
-            // Every failure is retried, including non-success status codes such as a rejected
-            // login, so a POST that the server partly handled can be sent up to three times.
+            // Every failure is retried, including non-success status codes, so a POST that the
+            // server partly handled can be sent up to three times.
             for (int TryCount = 0; TryCount < MAX_TRIES; ++TryCount)
             {
                 try
@@ -296,7 +296,7 @@ namespace TalmeVel
                 {
                     innermsg = ex.InnerException.Message;
                 }
-                throw new Exception("POST error, route: " + route + "\r\nError:" + msg + "\r\nInner error:" + innermsg + "\r\nStack:" + ex.StackTrace + "\r\nPOSTED OBJECT:\r\n" + postJson);
+                throw new Exception("POST error, route: " + route + "\r\nError:" + msg + "\r\nInner error:" + innermsg + "\r\nStack:" + ex.StackTrace);
             }
 
 
@@ -304,14 +304,9 @@ namespace TalmeVel
 
             if (!r.IsSuccessStatusCode)
             {
-                // "n/a" only fills the error message; the request itself was sent without a body.
-                if (string.IsNullOrWhiteSpace(postJson))
-                {
-                    postJson = "n/a";
-                }
-
+                // The posted body is left out of the message: it may hold a password or PIN.
                 throw new Exception(
-                    string.Format("POST error, code: {0}, route: {1}\r\n{2}\r\n{3}\r\nPOSTED OBJECT:\r\n{4}", (int)r.StatusCode, route, rString, r.ReasonPhrase, postJson)
+                    string.Format("POST error, code: {0}, route: {1}\r\n{2}\r\n{3}", (int)r.StatusCode, route, rString, r.ReasonPhrase)
                     );
             }
 

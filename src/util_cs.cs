@@ -93,6 +93,7 @@ namespace TalmeVel
 
             var sessionManager = new Interop.QBFC14.QBSessionManager();
             bool booSessionBegun = false;
+            bool booConnectionOpen = false;
             try
             {
                 Interop.QBFC14.IMsgSetRequest requestMsgSet = getLatestMsgSetRequest(sessionManager);
@@ -107,6 +108,7 @@ namespace TalmeVel
 
 
                 sessionManager.OpenConnection2("", "GarroNex QBI", Interop.QBFC14.ENConnectionType.ctLocalQBDLaunchUI);
+                booConnectionOpen = true;
                 sessionManager.BeginSession("", Interop.QBFC14.ENOpenMode.omDontCare);
                 // Set only after BeginSession succeeds, so the catch ends a session only when one
                 // was actually begun.
@@ -137,6 +139,7 @@ namespace TalmeVel
                 // Cleared before CloseConnection so that a failure while closing does not make the
                 // catch call EndSession again.
                 booSessionBegun = false;
+                booConnectionOpen = false;
                 sessionManager.CloseConnection();
             }
             catch (Exception ex)
@@ -147,6 +150,8 @@ namespace TalmeVel
                     sessionManager.EndSession();
                     sessionManager.CloseConnection();
                 }
+                else if (booConnectionOpen)
+                    sessionManager.CloseConnection();
                 throw;
             }
         }
@@ -186,6 +191,7 @@ namespace TalmeVel
 
             var sessionManager = new Interop.QBFC14.QBSessionManager();
             bool booSessionBegun = false;
+            bool booConnectionOpen = false;
             try
             {
                 Interop.QBFC14.IMsgSetRequest requestMsgSet = getLatestMsgSetRequest(sessionManager);
@@ -194,6 +200,7 @@ namespace TalmeVel
                 requestMsgSet.AppendTemplateQueryRq();
 
                 sessionManager.OpenConnection2("", "GarroNex QBI", Interop.QBFC14.ENConnectionType.ctLocalQBDLaunchUI);
+                booConnectionOpen = true;
                 sessionManager.BeginSession("", Interop.QBFC14.ENOpenMode.omDontCare);
                 booSessionBegun = true;
                 Interop.QBFC14.IResponse response = sessionManager.DoRequests(requestMsgSet).ResponseList.GetAt(0);
@@ -235,6 +242,7 @@ namespace TalmeVel
 
                 sessionManager.EndSession();
                 booSessionBegun = false;
+                booConnectionOpen = false;
                 sessionManager.CloseConnection();
             }
             catch (Exception ex)
@@ -245,6 +253,8 @@ namespace TalmeVel
                     sessionManager.EndSession();
                     sessionManager.CloseConnection();
                 }
+                else if (booConnectionOpen)
+                    sessionManager.CloseConnection();
                 throw;
             }
         }
@@ -259,6 +269,7 @@ namespace TalmeVel
             string strEditSequence = "";
             var sessionManager = new Interop.QBFC14.QBSessionManager();
             bool booSessionBegun = false;
+            bool booConnectionOpen = false;
             try
             {
                 Interop.QBFC14.IMsgSetRequest requestMsgSet = getLatestMsgSetRequest(sessionManager);
@@ -273,6 +284,7 @@ namespace TalmeVel
                 ql.ORCustomerListQuery.ListIDList.Add(customerid);
 
                 sessionManager.OpenConnection2("", "GarroNex QBI", Interop.QBFC14.ENConnectionType.ctLocalQBDLaunchUI);
+                booConnectionOpen = true;
                 sessionManager.BeginSession("", Interop.QBFC14.ENOpenMode.omDontCare);
                 booSessionBegun = true;
                 Interop.QBFC14.IResponse response = sessionManager.DoRequests(requestMsgSet).ResponseList.GetAt(0);
@@ -298,6 +310,7 @@ namespace TalmeVel
 
                 sessionManager.EndSession();
                 booSessionBegun = false;
+                booConnectionOpen = false;
                 sessionManager.CloseConnection();
             }
             catch (Exception ex)
@@ -308,6 +321,8 @@ namespace TalmeVel
                     sessionManager.EndSession();
                     sessionManager.CloseConnection();
                 }
+                else if (booConnectionOpen)
+                    sessionManager.CloseConnection();
                 throw;
             }
             return strEditSequence;
@@ -352,6 +367,7 @@ namespace TalmeVel
 
             var sessionManager = new Interop.QBFC14.QBSessionManager();
             bool booSessionBegun = false;
+            bool booConnectionOpen = false;
             try
             {
                 Interop.QBFC14.IMsgSetRequest requestMsgSet = getLatestMsgSetRequest(sessionManager);
@@ -361,12 +377,10 @@ namespace TalmeVel
                 Interop.QBFC14.ICustomerQuery ql = requestMsgSet.AppendCustomerQueryRq();
 
                 ql.ORCustomerListQuery.CustomerListFilter.ActiveStatus.SetValue(Interop.QBFC14.ENActiveStatus.asActiveOnly);
-                //20230616 - have to set type even for range with C# interface
-                ql.ORCustomerListQuery.CustomerListFilter.ORNameFilter.NameRangeFilter.FromName.SetValue("0");//dangerous in case non letter first chars but all the documentation etc is this way..
-                ql.ORCustomerListQuery.CustomerListFilter.ORNameFilter.NameRangeFilter.ToName.SetValue("ZZ");//++
 
 
                 sessionManager.OpenConnection2("", "GarroNex QBI", Interop.QBFC14.ENConnectionType.ctLocalQBDLaunchUI);
+                booConnectionOpen = true;
                 sessionManager.BeginSession("", Interop.QBFC14.ENOpenMode.omDontCare);
                 booSessionBegun = true;
                 Interop.QBFC14.IResponse response = sessionManager.DoRequests(requestMsgSet).ResponseList.GetAt(0);
@@ -410,6 +424,7 @@ namespace TalmeVel
 
                 sessionManager.EndSession();
                 booSessionBegun = false;
+                booConnectionOpen = false;
                 sessionManager.CloseConnection();
             }
             catch (Exception ex)
@@ -420,6 +435,8 @@ namespace TalmeVel
                     sessionManager.EndSession();
                     sessionManager.CloseConnection();
                 }
+                else if (booConnectionOpen)
+                    sessionManager.CloseConnection();
                 throw;
             }
         }
@@ -450,7 +467,8 @@ namespace TalmeVel
 
             //have to filter out the first line of name and/or contact also sometimes repetitive
             r.DeliveryAddress = r.DeliveryAddress.Replace(filteroutname + "\r\n", "");
-            r.DeliveryAddress = r.DeliveryAddress.Replace(filteroutcontact + "\r\n", "");
+            if (filteroutcontact != "")
+                r.DeliveryAddress = r.DeliveryAddress.Replace(filteroutcontact + "\r\n", "");
 
             r.City = ProcessQBString(a.City);
             r.StateProv = ProcessQBString(a.State);
@@ -499,6 +517,7 @@ namespace TalmeVel
 
             var sessionManager = new Interop.QBFC14.QBSessionManager();
             bool booSessionBegun = false;
+            bool booConnectionOpen = false;
             try
             {
                 Interop.QBFC14.IMsgSetRequest requestMsgSet = getLatestMsgSetRequest(sessionManager);
@@ -516,6 +535,7 @@ namespace TalmeVel
 
 
                 sessionManager.OpenConnection2("", "GarroNex QBI", Interop.QBFC14.ENConnectionType.ctLocalQBDLaunchUI);
+                booConnectionOpen = true;
                 sessionManager.BeginSession("", Interop.QBFC14.ENOpenMode.omDontCare);
                 booSessionBegun = true;
                 Interop.QBFC14.IResponse response = sessionManager.DoRequests(requestMsgSet).ResponseList.GetAt(0);
@@ -558,6 +578,7 @@ namespace TalmeVel
 
                 sessionManager.EndSession();
                 booSessionBegun = false;
+                booConnectionOpen = false;
                 sessionManager.CloseConnection();
             }
             catch (Exception ex)
@@ -568,6 +589,8 @@ namespace TalmeVel
                     sessionManager.EndSession();
                     sessionManager.CloseConnection();
                 }
+                else if (booConnectionOpen)
+                    sessionManager.CloseConnection();
                 throw;
             }
         }
@@ -580,6 +603,7 @@ namespace TalmeVel
             string strEditSequence = "";
             var sessionManager = new Interop.QBFC14.QBSessionManager();
             bool booSessionBegun = false;
+            bool booConnectionOpen = false;
             try
             {
                 Interop.QBFC14.IMsgSetRequest requestMsgSet = getLatestMsgSetRequest(sessionManager);
@@ -593,6 +617,7 @@ namespace TalmeVel
                 ql.ORVendorListQuery.ListIDList.Add(vendorid);
 
                 sessionManager.OpenConnection2("", "GarroNex QBI", Interop.QBFC14.ENConnectionType.ctLocalQBDLaunchUI);
+                booConnectionOpen = true;
                 sessionManager.BeginSession("", Interop.QBFC14.ENOpenMode.omDontCare);
                 booSessionBegun = true;
                 Interop.QBFC14.IResponse response = sessionManager.DoRequests(requestMsgSet).ResponseList.GetAt(0);
@@ -616,6 +641,7 @@ namespace TalmeVel
 
                 sessionManager.EndSession();
                 booSessionBegun = false;
+                booConnectionOpen = false;
                 sessionManager.CloseConnection();
             }
             catch (Exception ex)
@@ -626,6 +652,8 @@ namespace TalmeVel
                     sessionManager.EndSession();
                     sessionManager.CloseConnection();
                 }
+                else if (booConnectionOpen)
+                    sessionManager.CloseConnection();
                 throw;
             }
             return strEditSequence;
@@ -659,6 +687,7 @@ namespace TalmeVel
 
             var sessionManager = new Interop.QBFC14.QBSessionManager();
             bool booSessionBegun = false;
+            bool booConnectionOpen = false;
             try
             {
                 //Build query:
@@ -669,6 +698,7 @@ namespace TalmeVel
                 ql.ORAccountListQuery.AccountListFilter.ActiveStatus.SetValue(Interop.QBFC14.ENActiveStatus.asActiveOnly);
 
                 sessionManager.OpenConnection2("", "GarroNex QBI", Interop.QBFC14.ENConnectionType.ctLocalQBDLaunchUI);
+                booConnectionOpen = true;
                 sessionManager.BeginSession("", Interop.QBFC14.ENOpenMode.omDontCare);
                 booSessionBegun = true;
                 Interop.QBFC14.IResponse response = sessionManager.DoRequests(requestMsgSet).ResponseList.GetAt(0);
@@ -696,6 +726,7 @@ namespace TalmeVel
 
                 sessionManager.EndSession();
                 booSessionBegun = false;
+                booConnectionOpen = false;
                 sessionManager.CloseConnection();
             }
             catch (Exception ex)
@@ -706,6 +737,8 @@ namespace TalmeVel
                     sessionManager.EndSession();
                     sessionManager.CloseConnection();
                 }
+                else if (booConnectionOpen)
+                    sessionManager.CloseConnection();
                 throw;
             }
         }
@@ -738,6 +771,7 @@ namespace TalmeVel
 
             var sessionManager = new Interop.QBFC14.QBSessionManager();
             bool booSessionBegun = false;
+            bool booConnectionOpen = false;
             try
             {
                 Interop.QBFC14.IMsgSetRequest requestMsgSet = getLatestMsgSetRequest(sessionManager);
@@ -748,6 +782,7 @@ namespace TalmeVel
                 requestMsgSet.AppendTermsQueryRq();
 
                 sessionManager.OpenConnection2("", "GarroNex QBI", Interop.QBFC14.ENConnectionType.ctLocalQBDLaunchUI);
+                booConnectionOpen = true;
                 sessionManager.BeginSession("", Interop.QBFC14.ENOpenMode.omDontCare);
                 booSessionBegun = true;
                 Interop.QBFC14.IResponse response = sessionManager.DoRequests(requestMsgSet).ResponseList.GetAt(0);
@@ -783,6 +818,7 @@ namespace TalmeVel
 
                 sessionManager.EndSession();
                 booSessionBegun = false;
+                booConnectionOpen = false;
                 sessionManager.CloseConnection();
             }
             catch (Exception ex)
@@ -793,6 +829,8 @@ namespace TalmeVel
                     sessionManager.EndSession();
                     sessionManager.CloseConnection();
                 }
+                else if (booConnectionOpen)
+                    sessionManager.CloseConnection();
                 throw;
             }
         }
@@ -821,6 +859,7 @@ namespace TalmeVel
 
             var sessionManager = new Interop.QBFC14.QBSessionManager();
             bool booSessionBegun = false;
+            bool booConnectionOpen = false;
             try
             {
                 Interop.QBFC14.IMsgSetRequest requestMsgSet = getLatestMsgSetRequest(sessionManager);
@@ -836,15 +875,18 @@ namespace TalmeVel
 
 
                 sessionManager.OpenConnection2("", "GarroNex QBI", Interop.QBFC14.ENConnectionType.ctLocalQBDLaunchUI);
+                booConnectionOpen = true;
                 sessionManager.BeginSession("", Interop.QBFC14.ENOpenMode.omDontCare);
                 booSessionBegun = true;
-                // The response list is not examined, so a status reported inside the response does
-                // not raise here. Only an exception thrown by the call stops the cache update
-                // below.
-                sessionManager.DoRequests(requestMsgSet);
+                // A status other than 0 (QuickBooks refused the change) raises here, so the cache
+                // keeps the old price.
+                Interop.QBFC14.IResponse response = sessionManager.DoRequests(requestMsgSet).ResponseList.GetAt(0);
+                if (response.StatusCode != 0)
+                    throw new System.ApplicationException(response.StatusMessage + " Code: " + response.StatusCode);
 
                 sessionManager.EndSession();
                 booSessionBegun = false;
+                booConnectionOpen = false;
                 sessionManager.CloseConnection();
 
                 //also refresh in datatable so it doesn't have to be done again..
@@ -860,6 +902,8 @@ namespace TalmeVel
                     sessionManager.EndSession();
                     sessionManager.CloseConnection();
                 }
+                else if (booConnectionOpen)
+                    sessionManager.CloseConnection();
                 throw;
             }
         }
@@ -869,6 +913,7 @@ namespace TalmeVel
         {
             var sessionManager = new Interop.QBFC14.QBSessionManager();
             bool booSessionBegun = false;
+            bool booConnectionOpen = false;
             try
             {
                 Interop.QBFC14.IMsgSetRequest requestMsgSet = getLatestMsgSetRequest(sessionManager);
@@ -880,6 +925,7 @@ namespace TalmeVel
 
 
                 sessionManager.OpenConnection2("", "GarroNex QBI", Interop.QBFC14.ENConnectionType.ctLocalQBDLaunchUI);
+                booConnectionOpen = true;
                 sessionManager.BeginSession("", Interop.QBFC14.ENOpenMode.omDontCare);
                 booSessionBegun = true;
                 Interop.QBFC14.IResponse response = sessionManager.DoRequests(requestMsgSet).ResponseList.GetAt(0);
@@ -895,6 +941,7 @@ namespace TalmeVel
 
                 sessionManager.EndSession();
                 booSessionBegun = false;
+                booConnectionOpen = false;
                 sessionManager.CloseConnection();
                 //return on retrieval
                 return ret;
@@ -907,6 +954,8 @@ namespace TalmeVel
                     sessionManager.EndSession();
                     sessionManager.CloseConnection();
                 }
+                else if (booConnectionOpen)
+                    sessionManager.CloseConnection();
                 throw;
             }
         }
@@ -917,30 +966,36 @@ namespace TalmeVel
 
         /// <summary>
         /// Loads every GarroNex list in turn behind a progress window, updating the step text before
-        /// each call so the window shows which list is loading. The window is closed only after the
-        /// last list succeeds; if any call throws, the close line is never reached.
+        /// each call so the window shows which list is loading. The window is closed after the last
+        /// list, or when a call throws.
         /// </summary>
         public static async Task PopulateAyaListCache()
         {
             Waiting w = new Waiting();
             w.Show();
-            w.Ops = "Reading from GarroNex...";
-            w.Step = "Translation text";
-            // Translation text is read first, before any of the other lists.
-            await PopulateAyaTranslationList();
-            w.Step = "Clients";
-            await PopulateAyaClientList();
-            w.Step = "Vendors";
-            await PopulateAyaVendorList();
-            w.Step = "Rates";
-            await PopulateAyaServiceRateList();
-            await PopulateAyaTravelRateList();
-            w.Step = "Parts";
-            await PopulateAyaPartList();
+            try
+            {
+                w.Ops = "Reading from GarroNex...";
+                w.Step = "Translation text";
+                // Translation text is read first, before any of the other lists.
+                await PopulateAyaTranslationList();
+                w.Step = "Clients";
+                await PopulateAyaClientList();
+                w.Step = "Vendors";
+                await PopulateAyaVendorList();
+                w.Step = "Rates";
+                await PopulateAyaServiceRateList();
+                await PopulateAyaTravelRateList();
+                w.Step = "Parts";
+                await PopulateAyaPartList();
 
-            w.Step = "WorkOrder status list";
-            await PopulateAyaWOStatusList();
-            w.Close();
+                w.Step = "WorkOrder status list";
+                await PopulateAyaWOStatusList();
+            }
+            finally
+            {
+                w.Close();
+            }
         }
 
         //GarroNexClients

@@ -83,17 +83,12 @@ namespace Interop.QBFC14
         IQBIDType ListID { get; }
         IQBStringType Name { get; }
     }
-    public interface INameRangeFilter : IQBBase
-    {
-        IQBStringType FromName { get; }
-        IQBStringType ToName { get; }
-    }
+    public interface INameRangeFilter : IQBBase { }
 
     //Customers
     public interface ICustomerListFilter : IQBBase
     {
         IQBENActiveStatusType ActiveStatus { get; }
-        IORNameFilter ORNameFilter { get; }
     }
     public interface ICustomerQuery : IQBBase
     {

@@ -238,12 +238,12 @@ namespace Interop.QBFC14
 
     /// <summary>
     /// A query of any list. The SDK's nested query and filter objects (ORCustomerListQuery,
-    /// CustomerListFilter, ORNameFilter, NameRangeFilter ...) are all this one object, so whatever
+    /// CustomerListFilter, ListFilter ...) are all this one object, so whatever
     /// path sets a filter, the query sees it.
     /// </summary>
     internal sealed class QbQuery : QbBag, IHostQuery, ICompanyQuery, IClassQuery, ITemplateQuery, IAccountQuery, ITermsQuery,
         ICustomerQuery, IVendorQuery, IItemQuery, IItemInventoryQuery,
-        IORCustomerListQuery, ICustomerListFilter, IORNameFilter, INameRangeFilter, IORVendorListQuery, IVendorListFilter,
+        IORCustomerListQuery, ICustomerListFilter, IORVendorListQuery, IVendorListFilter,
         IORListQuery, IListFilter, IORAccountListQuery, IAccountListFilter, IORListQueryWithOwnerIDAndClass
     {
         internal readonly QbStrList Ids = new QbStrList();
@@ -252,12 +252,8 @@ namespace Interop.QBFC14
         public IBSTRList IncludeRetElementList => include;
         public IBSTRList ListIDList => Ids;
         public IQBENActiveStatusType ActiveStatus => F("activeStatus");
-        public IQBStringType FromName => F("fromName");
-        public IQBStringType ToName => F("toName");
         public IORCustomerListQuery ORCustomerListQuery => this;
         public ICustomerListFilter CustomerListFilter => this;
-        public IORNameFilter ORNameFilter => this;
-        public INameRangeFilter NameRangeFilter => this;
         public IORVendorListQuery ORVendorListQuery => this;
         public IVendorListFilter VendorListFilter => this;
         public IORListQuery ORListQuery => this;

@@ -119,7 +119,7 @@ namespace Interop.QBFC14
 
         /// <summary>
         /// Records of a list (of one item type) that match the query: those in its ListID list, else
-        /// those of its active status (active only when unset) within its name range; by name.
+        /// those of its active status (active only when unset); by name.
         /// </summary>
         QbResponse Find(QbQuery q, string list, Func<JObject, IQBBase> ret, ENActiveStatus status = ENActiveStatus.asActiveOnly, string type = null)
         {
@@ -130,9 +130,7 @@ namespace Interop.QBFC14
             if (q.Ids.Count > 0)
                 found = found.Where(r => q.Ids.L.Contains((string)r["listId"]));
             else
-                found = found.Where(r => status == ENActiveStatus.asAll || ((bool?)r["isActive"] ?? true) == (status == ENActiveStatus.asActiveOnly))
-                    .Where(r => !QbBag.Has(f, "fromName") || string.Compare((string)r["name"], (string)f["fromName"], StringComparison.OrdinalIgnoreCase) >= 0)
-                    .Where(r => !QbBag.Has(f, "toName") || string.Compare((string)r["name"], (string)f["toName"], StringComparison.OrdinalIgnoreCase) <= 0);
+                found = found.Where(r => status == ENActiveStatus.asAll || ((bool?)r["isActive"] ?? true) == (status == ENActiveStatus.asActiveOnly));
             var l = found.OrderBy(r => (string)r["name"], StringComparer.OrdinalIgnoreCase).Select(r => (object)ret((JObject)r.DeepClone())).ToList();
             if (l.Count == 0)
                 return new QbResponse(1, "A query request did not find a matching object in QuickBooks", null);

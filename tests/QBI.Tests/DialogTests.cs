@@ -66,6 +66,11 @@ namespace TalmeVel.Tests
                 Assert.Contains("wrong login or password", passwordMsg);
                 Assert.True(stillShown);
                 Assert.True(string.IsNullOrEmpty(util.JWT));
+
+                // a refused login POST: its error does not show the password posted
+                var ex = Record.Exception(() => System.Threading.Tasks.Task.Run(() => util.AuthenticateAsync("accounting", "Pa55-wrong")).GetAwaiter().GetResult());
+                Assert.NotNull(ex);
+                Assert.DoesNotContain("Pa55-wrong", ex.ToString());
             }
         }
 

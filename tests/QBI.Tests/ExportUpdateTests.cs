@@ -31,7 +31,7 @@ namespace TalmeVel.Tests
         }
 
         [Fact]
-        public async Task Vendor_rate_and_part_export_to_QuickBooks()
+        public async Task Customer_vendor_rate_and_part_export_to_QuickBooks()
         {
             await s.BehindLicenceAsync();
             Assert.Equal(("Sample Service Co", "US", 13.0, System.IO.Path.GetFullPath(s.CompanyFile)), (util.QCompanyName, util.QCountry, util.QVersion, util.QCompanyFile));
@@ -40,12 +40,14 @@ namespace TalmeVel.Tests
             util.QDat.QBInventoryIncomeAccountRef = QBId(util.QBAccounts, "Income - Sales");
             util.QDat.QBInventoryCOGSAccountRef = QBId(util.QBAccounts, "CostOfGoodsSold - Cost of Goods Sold");
             util.QDat.QBInventoryAssetAccountRef = QBId(util.QBAccounts, "OtherCurrentAsset - Inventory Asset");
+            util.QDat.TermsDefault = QBId(util.QBTerms, "Net 30");
             var v = await Aya("vendor/2");
             v["postAddress"] = "1 Long Rd\r\nUnit 9";
             v["postCity"] = "Decatur";
             await util.PutAsync("vendor", v.ToString());
 
             var errors = new ArrayList();
+            await util.ImportAyaCustomer(3, errors);
             await util.ImportAyaVendor(2, errors);
             await util.ImportAyaServiceRate(2, errors);
             await util.ImportAyaPart(3, errors);
@@ -62,9 +64,12 @@ namespace TalmeVel.Tests
                 ((string)qp["type"], (decimal)qp["salesPrice"], (decimal)qp["purchaseCost"], (string)qp["salesDesc"], (string)qp["prefVendorId"]));
             Assert.Equal(util.QDat.QBInventoryAssetAccountRef, (string)qp["assetAccountId"]);
 
-            // linked and in the local caches
-            Assert.Equal(new[] { (string)qv["listId"], (string)qr["listId"], (string)qp["listId"] },
+            // linked and in the local caches, the customer with its address and phone
+            var qc = QB("customers", "GarroNex Only Customer");
+            Assert.Equal(new[] { (string)qc["listId"], (string)qv["listId"], (string)qr["listId"], (string)qp["listId"] },
                 util.QBIntegration.Items.Select(i => i.IntegrationItemId));
+            DataRow c = util.QBClients.Rows.Find((string)qc["listId"]);
+            Assert.Equal(("1 Elm St", "Capital City", "555-0300"), (((util.Address)c["StreetAddress"]).DeliveryAddress, ((util.Address)c["StreetAddress"]).City, (string)c["Phone"]));
             Assert.Equal(120m, util.QBItems.Rows.Find((string)qr["listId"])["Price"]);
             Assert.NotNull(util.QBVendors.Rows.Find((string)qv["listId"]));
         }
@@ -90,10 +95,23 @@ namespace TalmeVel.Tests
         }
 
         [Fact]
-        public async Task Vendor_and_part_update_each_way()
+        public async Task Customer_vendor_and_part_update_each_way()
         {
             await s.BehindLicenceAsync();
+            var acme = Link(AyaType.Customer, 1, util.QBClients, "Acme Corp");
             var vendor = Link(AyaType.Vendor, 1, util.QBVendors, "Parts Depot");
+
+            // GarroNex to QuickBooks and back (with the terms the settings would set): the customer keeps its address and phone
+            util.QDat.TermsDefault = QBId(util.QBTerms, "Net 30");
+            var c = await Aya("customer/1");
+            c["postAddress"] = "12 Oak Ave\nFloor 2\nRoom 7";
+            c["phone1"] = "555-0111";
+            await util.PutAsync("customer", c.ToString());
+            await util.RefreshQBCustomerFromGarroNexAsync(acme);
+            Assert.Equal(("555-0111", "Room 7"), ((string)QB("customers", "Acme Corp")["phone"], (string)QB("customers", "Acme Corp")["billAddress"]["addr4"]));
+            await util.RefreshGarroNexCustomerFromQBAsync(acme);
+            c = await Aya("customer/1");
+            Assert.Equal(("12 Oak Ave\r\nFloor 2\r\nRoom 7", "Springfield", "555-0111"), ((string)c["postAddress"], (string)c["postCity"], (string)c["phone1"]));
             var gadget = Link(AyaType.Part, 2, util.QBItems, "Gadget B");
 
             // GarroNex to QuickBooks: vendor

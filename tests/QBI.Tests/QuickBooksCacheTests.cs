@@ -62,8 +62,16 @@ namespace TalmeVel.Tests
         [Fact]
         public async Task Customer_and_vendor_caches_hold_the_active_ones_with_their_addresses()
         {
+            // a customer whose name sorts after "ZZ", with no contact and a two-line address
+            var co = JObject.Parse(File.ReadAllText(company));
+            ((JArray)co["customers"]).Add(new JObject { ["listId"] = "80000010-1393664400", ["name"] = "Zzyzx Supply",
+                ["timeCreated"] = "2014-03-01T09:00:00", ["timeModified"] = "2014-03-01T09:00:00",
+                ["billAddress"] = new JObject { ["addr1"] = "Zzyzx Supply", ["addr2"] = "1 Dune Rd", ["addr3"] = "Bldg 2" } });
+            File.WriteAllText(company, co.ToString());
+
             await Call("PopulateQBClientCacheAsync");
-            Assert.Equal(new[] { "Acme Corp", "Blue Sky Dental", "QB Only Customer" }, Names(util.QBClients));
+            Assert.Equal(new[] { "Acme Corp", "Blue Sky Dental", "QB Only Customer", "Zzyzx Supply" }, Names(util.QBClients));
+            Assert.Equal("1 Dune Rd\r\nBldg 2", ((util.Address)util.QBClients.Rows.Find("80000010-1393664400")["MailAddress"]).DeliveryAddress);
             DataRow acme = util.QBClients.Rows.Find((string)Record("customers", "Acme Corp")["listId"]);
             var bill = (util.Address)acme["MailAddress"];
             // the name line is left out of the delivery address
