@@ -644,7 +644,7 @@ namespace TalmeVel
 
 
 
-        #region dewit
+        #region Customers to QuickBooks
         /// <summary>
         /// Opposite of regular, takes info from GarroNex and refreshes QB
         /// </summary>
