@@ -290,7 +290,7 @@ namespace TalmeVel
                     //Work Order Items
                     if (QDat.HasAnyInvoiceFooterTemplateFields)
                     {
-                        foreach (WorkOrderItem aNic in WorkOrderItems)
+                        foreach (WorkOrderItem aWOItem in WorkOrderItems)
                         {
                             //ITEM TEMPLATE
                             if (!string.IsNullOrWhiteSpace(QDat.InvoiceFooterTemplate))
@@ -298,19 +298,19 @@ namespace TalmeVel
                                 string InvoiceFragment = QDat.InvoiceFooterTemplate;
 
                                 if (InvoiceFragment.IndexOf("~ITEM_SUMMARY~") != -1)
-                                    InvoiceFragment = InvoiceFragment.Replace("~ITEM_SUMMARY~", aNic.Notes);
+                                    InvoiceFragment = InvoiceFragment.Replace("~ITEM_SUMMARY~", aWOItem.Notes);
 
                                 if (InvoiceFragment.IndexOf("~ITEM_SERVICE_NOTES~") != -1)
-                                    InvoiceFragment = InvoiceFragment.Replace("~ITEM_SERVICE_NOTES~", aNic.TechNotes);
+                                    InvoiceFragment = InvoiceFragment.Replace("~ITEM_SERVICE_NOTES~", aWOItem.TechNotes);
 
                                 if (InvoiceFragment.IndexOf("~ITEM_TAGS~") != -1)
-                                    InvoiceFragment = InvoiceFragment.Replace("~ITEM_TAGS~", string.Join(",", aNic.Tags));
+                                    InvoiceFragment = InvoiceFragment.Replace("~ITEM_TAGS~", string.Join(",", aWOItem.Tags));
 
                                 if (InvoiceFragment.IndexOf("~ITEM_REQUEST_DATE~") != -1)
-                                    InvoiceFragment = InvoiceFragment.Replace("~ITEM_REQUEST_DATE~", DateToLocalString(aNic.RequestDate));
+                                    InvoiceFragment = InvoiceFragment.Replace("~ITEM_REQUEST_DATE~", DateToLocalString(aWOItem.RequestDate));
 
                                 if (InvoiceFragment.IndexOf("~ITEM_STATUS~") != -1)
-                                    InvoiceFragment = InvoiceFragment.Replace("~ITEM_STATUS~", aNic.WorkOrderItemStatusNameViz);
+                                    InvoiceFragment = InvoiceFragment.Replace("~ITEM_STATUS~", aWOItem.WorkOrderItemStatusNameViz);
 
                                 InvoiceAddText(i, InvoiceFragment);
                             }
@@ -318,7 +318,7 @@ namespace TalmeVel
                             //UNIT TEMPLATE
                             if (!string.IsNullOrWhiteSpace(QDat.InvoiceUnitTemplate))
                             {
-                                foreach (WorkOrderItemUnit aUnit in aNic.Units)
+                                foreach (WorkOrderItemUnit aUnit in aWOItem.Units)
                                 {
                                     string InvoiceFragment = QDat.InvoiceUnitTemplate;
 
@@ -367,7 +367,7 @@ namespace TalmeVel
                             //SERVICE TEMPLATE
                             if (!string.IsNullOrWhiteSpace(QDat.InvoiceServiceTemplate))
                             {
-                                foreach (WorkOrderItemLabor l in aNic.Labors)
+                                foreach (WorkOrderItemLabor l in aWOItem.Labors)
                                 {
                                     string InvoiceFragment = QDat.InvoiceServiceTemplate;
 
@@ -408,7 +408,7 @@ namespace TalmeVel
                             //TRAVEL TEMPLATE
                             if (!string.IsNullOrWhiteSpace(QDat.InvoiceTravelTemplate))
                             {
-                                foreach (WorkOrderItemTravel wt in aNic.Travels)
+                                foreach (WorkOrderItemTravel wt in aWOItem.Travels)
                                 {
                                     string InvoiceFragment = QDat.InvoiceTravelTemplate;
 
@@ -452,7 +452,7 @@ namespace TalmeVel
                             //OUTSERVE TEMPLATE
                             if (!string.IsNullOrWhiteSpace(QDat.InvoiceOutsideServiceTemplate))
                             {
-                                foreach (WorkOrderItemOutsideService aNos in aNic.OutsideServices)
+                                foreach (WorkOrderItemOutsideService aNos in aWOItem.OutsideServices)
                                 {
                                     string InvoiceFragment = QDat.InvoiceOutsideServiceTemplate;
 
@@ -482,7 +482,7 @@ namespace TalmeVel
                             //MISC EXPENSE
                             if (!string.IsNullOrWhiteSpace(QDat.InvoiceMiscExpenseTemplate))
                             {
-                                foreach (WorkOrderItemExpense l in aNic.Expenses)
+                                foreach (WorkOrderItemExpense l in aWOItem.Expenses)
                                 {
                                     string InvoiceFragment = QDat.InvoiceMiscExpenseTemplate;
 
@@ -508,7 +508,7 @@ namespace TalmeVel
                             //LOAN
                             if (!string.IsNullOrWhiteSpace(QDat.InvoiceLoanItemTemplate))
                             {
-                                foreach (WorkOrderItemLoan l in aNic.Loans)
+                                foreach (WorkOrderItemLoan l in aWOItem.Loans)
                                 {
                                     string InvoiceFragment = QDat.InvoiceLoanItemTemplate;
 
@@ -582,34 +582,34 @@ namespace TalmeVel
                     // lines, because the invoiced copy's concurrency value is stale by now and the
                     // later PUT needs the current one.
                     ApiResponse woReponse = await GetAsync(string.Format("workorder/{0}", SelectedWorkOrderId));
-                    WorkOrder aNic = woReponse.ObjectResponse["data"].ToObject<WorkOrder>();
-                    if (aNic != null)
+                    WorkOrder w = woReponse.ObjectResponse["data"].ToObject<WorkOrder>();
+                    if (w != null)
                     {
 
 
                         // Captured before posting the accounting status, since that post changes
                         // the last status and the original would be lost.
-                        long? StatusOfWorkOrderBeforeModifications = aNic.LastStatusId;
+                        long? StatusOfWorkOrderBeforeModifications = w.LastStatusId;
 
 
                         //Post Invoice Accounting status, required to invoice
                         //But we first retrieve the new concurrency to update with
                         WorkOrderState ws = (await PostAsync("workorder/states", JsonConvert.SerializeObject(new WorkOrderState()
                         {
-                            WorkOrderId = aNic.Id,
+                            WorkOrderId = w.Id,
                             UserId = 0L,
                             WorkOrderStatusId = ACCOUNTING_INTEGRATION_WORKORDER_STATUS_ID
                         }))).ObjectResponse["data"].ToObject<WorkOrderState>();
 
                         //keep track of concurrency version so we can push the wo changes
-                        aNic.Concurrency = ws.NewWOConcurrency;
+                        w.Concurrency = ws.NewWOConcurrency;
                         //get invoice number so it may eventually appear on the wo
-                        aNic.InvoiceNumber = InvoiceNumber;
+                        w.InvoiceNumber = InvoiceNumber;
                         //not needed for the put request and vastly reduces http payload size
-                        aNic.Items.Clear();
+                        w.Items.Clear();
 
                         //save wo back to aynova
-                        ApiResponse apiResponse = await PutAsync("workorder", JsonConvert.SerializeObject(aNic));
+                        ApiResponse apiResponse = await PutAsync("workorder", JsonConvert.SerializeObject(w));
 
 
                         //Last of all set a new wostatus (optional)
@@ -617,7 +617,7 @@ namespace TalmeVel
                         {
                             await PostAsync("workorder/states", JsonConvert.SerializeObject(new WorkOrderState()
                             {
-                                WorkOrderId = aNic.Id,
+                                WorkOrderId = w.Id,
                                 UserId = 0L,
                                 WorkOrderStatusId = QDat.PostWOStatus
                             }));
@@ -629,7 +629,7 @@ namespace TalmeVel
                                 //Restore back to status before the accounting status change (optional)
                                 await PostAsync("workorder/states", JsonConvert.SerializeObject(new WorkOrderState()
                                 {
-                                    WorkOrderId = aNic.Id,
+                                    WorkOrderId = w.Id,
                                     UserId = 0L,
                                     WorkOrderStatusId = StatusOfWorkOrderBeforeModifications.Value
                                 }));
@@ -638,7 +638,7 @@ namespace TalmeVel
 
 
 
-                    }//if aNic not null
+                    }//if w not null
                 }//foreach work order
             }
             catch (System.Exception ex)
