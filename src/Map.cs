@@ -1252,7 +1252,7 @@ namespace TalmeVel
                     foreach (DataRow dr in util.QBItems.Rows)
                     {
                               // Parts list only Inventory, NonInventory and Assembly items.
-                              if ((int)((util.qbitemtype)dr["Type"]) == (int)util.qbitemtype.Inventory || (util.qbitemtype)dr["Type"] == util.qbitemtype.NonInventory || (util.qbitemtype)dr["Type"] == util.qbitemtype.Assembly)
+                              if ((util.qbitemtype)dr["Type"] == util.qbitemtype.Inventory || (util.qbitemtype)dr["Type"] == util.qbitemtype.NonInventory || (util.qbitemtype)dr["Type"] == util.qbitemtype.Assembly)
                         {
                             bool bLinked = (util.QBIntegration.Items.FirstOrDefault(z => z.AType == _Type && z.IntegrationItemId == dr["ID"].ToString()) != null);
                             if (DisplayRow(bLinked))
