@@ -609,7 +609,7 @@ namespace TalmeVel
                         w.Items.Clear();
 
                         //save wo back to aynova
-                        ApiResponse apiResponse = await PutAsync("workorder", JsonConvert.SerializeObject(w));
+                        await PutAsync("workorder", JsonConvert.SerializeObject(w));
 
 
                         //Last of all set a new wostatus (optional)

@@ -712,11 +712,6 @@ namespace TalmeVel
 
         public static async Task<bool>  ValidateQuickBooksHasMappedItems(StringBuilder initErrors)
         {
-            DataTable dtQuickBooksMapObjects = new DataTable();
-            dtQuickBooksMapObjects.Columns.Add("MAPID", typeof(System.Int64));
-            dtQuickBooksMapObjects.Columns.Add("Name", typeof(string));
-           
-
             bool qbItemsOK = true;
 
             //iterate the map checking if it exists in qb, if it doesn't then put it in the collection
