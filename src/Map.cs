@@ -260,8 +260,7 @@ namespace TalmeVel
                         SB.Append("\r\n************\r\n");
                     }
 
-                    var copyableMessageBox = new CopyableMessageBox(SB.ToString());
-                    copyableMessageBox.ShowDialog();
+                    new CopyableMessageBox(SB.ToString()).ShowDialog();
                 }
             }
             catch (Exception ex)
