@@ -872,11 +872,11 @@ namespace TalmeVel
 
             LinkedGarroNexSideSelected = (gridAya.SelectedRows.Count > 0);
 
-            // These names read the opposite way to their use in the prompt. With GarroNex rows
+            // UpdateTo names the side that gets written. With GarroNex rows
             // selected and Customers showing, the message reads "Update selected GarroNex Customers
             // from QuickBooks", and GarroNex is the side that gets written.
-            string UpdateTo = LinkedGarroNexSideSelected ? "QuickBooks" : "GarroNex";
-            string UpdateFrom = LinkedGarroNexSideSelected ? "GarroNex" : "QuickBooks";
+            string UpdateFrom = LinkedGarroNexSideSelected ? "QuickBooks" : "GarroNex";
+            string UpdateTo = LinkedGarroNexSideSelected ? "GarroNex" : "QuickBooks";
 
             var approve = new MapApproveUpdateSelectedItems();
 
@@ -901,7 +901,7 @@ namespace TalmeVel
 
             }
 
-            approve.UpdateMessage = "Update selected " + UpdateFrom + " " + sObjectName + " from " + UpdateTo + " ";
+            approve.UpdateMessage = "Update selected " + UpdateTo + " " + sObjectName + " from " + UpdateFrom + " ";
 
             if (approve.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
                 return;
@@ -911,7 +911,7 @@ namespace TalmeVel
 
             Waiting waiter = new Waiting();
             waiter.Show();
-            waiter.Ops = "Updating " + UpdateFrom + " " + sObjectName + " from " + UpdateTo + "...";
+            waiter.Ops = "Updating " + UpdateTo + " " + sObjectName + " from " + UpdateFrom + "...";
 
             try
             {
