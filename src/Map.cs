@@ -348,13 +348,13 @@ namespace TalmeVel
                         case AyaType.Part:
                             if (firstPass)
                             {
-                                var aSetRateAccounts = new SetQBImportInventoryAccounts();
-                                if (aSetRateAccounts.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                                var aSetInventoryAccounts = new SetQBImportInventoryAccounts();
+                                if (aSetInventoryAccounts.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                                 {
-                                    aSetRateAccounts.Dispose();
+                                    aSetInventoryAccounts.Dispose();
                                     return;
                                 }
-                                aSetRateAccounts.Dispose();
+                                aSetInventoryAccounts.Dispose();
                                 firstPass = false;
                             }
 
