@@ -12,7 +12,7 @@ namespace TalmeVel
         /// <summary>
         /// s cut to max characters, "" for null (QuickBooks field limits)
         /// </summary>
-        public static string T(int max, string s)
+        public static string Truncate(int max, string s)
         {
             if (s == null)
                 return "";
@@ -24,7 +24,7 @@ namespace TalmeVel
         /// <summary>
         /// separator + s when s is not blank, else ""
         /// </summary>
-        public static string SS(string separator, string s)
+        public static string PrefixIfNotBlank(string separator, string s)
         {
             if (string.IsNullOrWhiteSpace(s))
                 return "";

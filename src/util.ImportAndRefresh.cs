@@ -426,7 +426,7 @@ namespace TalmeVel
                 serviceRate.Charge = (decimal)dr["Price"];
                 serviceRate.Cost = (decimal)dr["Cost"];
                 // Notes are cut to 255 characters by T.
-                serviceRate.Notes = T(255, dr["SalesDesc"].ToString());
+                serviceRate.Notes = Truncate(255, dr["SalesDesc"].ToString());
                 serviceRate.Active = true;
 
                 var Id = IdFromResponse(await PostAsync("service-rate", Newtonsoft.Json.JsonConvert.SerializeObject(serviceRate)));
@@ -486,7 +486,7 @@ namespace TalmeVel
                 travelRate.Name = sName;
                 travelRate.Charge = (decimal)dr["Price"];
                 travelRate.Cost = (decimal)dr["Cost"];
-                travelRate.Notes = T(255, dr["SalesDesc"].ToString());
+                travelRate.Notes = Truncate(255, dr["SalesDesc"].ToString());
                 travelRate.Active = true;
 
                 var Id = IdFromResponse(await PostAsync("travel-rate", Newtonsoft.Json.JsonConvert.SerializeObject(travelRate)));
@@ -557,7 +557,7 @@ namespace TalmeVel
                 var sName = dr["FullName"].ToString();
 
                 part.Name = sName;
-                part.Description = T(255, dr["SalesDesc"].ToString());
+                part.Description = Truncate(255, dr["SalesDesc"].ToString());
 
 
                 // The wholesaler comes from AyaVendorForQBItem for this QuickBooks item.
@@ -602,7 +602,7 @@ namespace TalmeVel
                 var part = new Part();
                 //QB must have name filled in
                 part.Name = sName;
-                part.Description = T(255, dr["SalesDesc"].ToString());
+                part.Description = Truncate(255, dr["SalesDesc"].ToString());
 
                 // The wholesaler is set from the QuickBooks item before the part is posted.
                 part.WholeSalerId = AyaVendorForQBItem(QuickBooksID);
@@ -706,20 +706,20 @@ namespace TalmeVel
 
                 //phone info
                 if (customer.Phone1 != null) // Is NULL when !editable - this fixed a bug in prev versions
-                    qCust.Phone.SetValue(T(21, customer.Phone1));
+                    qCust.Phone.SetValue(Truncate(21, customer.Phone1));
                 else
                     qCust.Phone.SetValue("");
 
-                qCust.Fax.SetValue(T(21, customer.Phone2));
-                qCust.AltPhone.SetValue(T(21, customer.Phone3));
-                qCust.Email.SetValue(T(99, customer.EmailAddress));
+                qCust.Fax.SetValue(Truncate(21, customer.Phone2));
+                qCust.AltPhone.SetValue(Truncate(21, customer.Phone3));
+                qCust.Email.SetValue(Truncate(99, customer.EmailAddress));
 
                 bool BillSomethingHere;
                 bool ShipSomethingHere;
                 //bill address
                 BillSomethingHere = false;
                 //always copy in the name (should have been validated to be no longer than 40 chars)
-                qCust.BillAddress.Addr1.SetValue(T(41, customer.Name));
+                qCust.BillAddress.Addr1.SetValue(Truncate(41, customer.Name));
                 if (!string.IsNullOrWhiteSpace(customer.PostAddress))
                 {
                     BillSomethingHere = true;
@@ -728,40 +728,40 @@ namespace TalmeVel
                     // and Addr3 "Unit 4", because Addr1 always holds the customer name.
                     string[] sPost = customer.PostAddress.Replace("\r\n", "\n").Split('\n');
                     if (sPost.GetLength(0) > 0)
-                        qCust.BillAddress.Addr2.SetValue(T(41, sPost[0].TrimEnd()));
+                        qCust.BillAddress.Addr2.SetValue(Truncate(41, sPost[0].TrimEnd()));
                     if (sPost.GetLength(0) > 1)
-                        qCust.BillAddress.Addr3.SetValue(T(41, sPost[1].TrimEnd()));
+                        qCust.BillAddress.Addr3.SetValue(Truncate(41, sPost[1].TrimEnd()));
                     // Addr4 is only set when QVersion is above 1.1; on older message sets a third
                     // address line is dropped and only the first two lines reach QuickBooks.
                     if (QVersion > 1.1 && sPost.GetLength(0) > 2)
-                        qCust.BillAddress.Addr4.SetValue(T(41, sPost[2].TrimEnd()));
+                        qCust.BillAddress.Addr4.SetValue(Truncate(41, sPost[2].TrimEnd()));
                 }
-                qCust.BillAddress.City.SetValue(T(31, customer.PostCity));
-                qCust.BillAddress.Country.SetValue(T(31, customer.PostCountry));
-                qCust.BillAddress.PostalCode.SetValue(T(13, customer.PostCode));
-                qCust.BillAddress.State.SetValue(T(21, customer.PostRegion));
+                qCust.BillAddress.City.SetValue(Truncate(31, customer.PostCity));
+                qCust.BillAddress.Country.SetValue(Truncate(31, customer.PostCountry));
+                qCust.BillAddress.PostalCode.SetValue(Truncate(13, customer.PostCode));
+                qCust.BillAddress.State.SetValue(Truncate(21, customer.PostRegion));
 
                 //ship address
                 ShipSomethingHere = false;
                 //always copy in the name (should have been validated to be no longer than 40 chars)
-                qCust.ShipAddress.Addr1.SetValue(T(41, customer.Name));
+                qCust.ShipAddress.Addr1.SetValue(Truncate(41, customer.Name));
                 if (!string.IsNullOrWhiteSpace(customer.Address))
                 {
                     ShipSomethingHere = true;
                     string[] sPost = customer.Address.Replace("\r\n", "\n").Split('\n');
                     if (sPost.GetLength(0) > 0)
-                        qCust.ShipAddress.Addr2.SetValue(T(41, sPost[0].TrimEnd()));
+                        qCust.ShipAddress.Addr2.SetValue(Truncate(41, sPost[0].TrimEnd()));
                     if (sPost.GetLength(0) > 1)
-                        qCust.ShipAddress.Addr3.SetValue(T(41, sPost[1].TrimEnd()));
+                        qCust.ShipAddress.Addr3.SetValue(Truncate(41, sPost[1].TrimEnd()));
                     if (QVersion > 1.1 && sPost.GetLength(0) > 2)
-                        qCust.ShipAddress.Addr4.SetValue(T(41, sPost[2].TrimEnd()));
+                        qCust.ShipAddress.Addr4.SetValue(Truncate(41, sPost[2].TrimEnd()));
                 }
-                qCust.ShipAddress.City.SetValue(T(31, customer.City));
-                qCust.ShipAddress.Country.SetValue(T(31, customer.Country));
+                qCust.ShipAddress.City.SetValue(Truncate(31, customer.City));
+                qCust.ShipAddress.Country.SetValue(Truncate(31, customer.Country));
                 // The ship address takes the same PostCode as billing, because this code copies no
                 // separate street postal code into the customer.
-                qCust.ShipAddress.PostalCode.SetValue(T(13, customer.PostCode));
-                qCust.ShipAddress.State.SetValue(T(21, customer.Region));
+                qCust.ShipAddress.PostalCode.SetValue(Truncate(13, customer.PostCode));
+                qCust.ShipAddress.State.SetValue(Truncate(21, customer.Region));
                 //a little housekeeping, if one of the addresses is filled and the other isn't
                 //copy the filled one over the empty one so they are the same
                 //QuickBooks requires one address or the other at least to be filled.
@@ -779,7 +779,7 @@ namespace TalmeVel
                     }
                 }
 
-                qCust.AccountNumber.SetValue(T(99, customer.AccountNumber));
+                qCust.AccountNumber.SetValue(Truncate(99, customer.AccountNumber));
 
                 qCust.TermsRef.ListID.SetValue(QDat.TermsDefault);
 
@@ -914,54 +914,54 @@ namespace TalmeVel
                 qCust.Name.SetValue(sName);
 
                 if (client.Phone1 != null) // Is NULL when !editable - this fixed a bug in prev versions
-                    qCust.Phone.SetValue(T(21, client.Phone1));
+                    qCust.Phone.SetValue(Truncate(21, client.Phone1));
                 else
                     qCust.Phone.SetValue("");
 
-                qCust.Fax.SetValue(T(21, client.Phone2));
-                qCust.AltPhone.SetValue(T(21, client.Phone3));
-                qCust.Email.SetValue(T(99, client.EmailAddress));
+                qCust.Fax.SetValue(Truncate(21, client.Phone2));
+                qCust.AltPhone.SetValue(Truncate(21, client.Phone3));
+                qCust.Email.SetValue(Truncate(99, client.EmailAddress));
 
                 bool BillSomethingHere;
                 bool ShipSomethingHere;
                 //bill address
                 BillSomethingHere = false;
                 //always copy in the name (should have been validated to be no longer than 40 chars)
-                qCust.BillAddress.Addr1.SetValue(T(41, client.Name));
+                qCust.BillAddress.Addr1.SetValue(Truncate(41, client.Name));
                 if (!string.IsNullOrWhiteSpace(client.PostAddress))
                 {
                     BillSomethingHere = true;
                     string[] sPost = client.PostAddress.Replace("\r\n", "\n").Split('\n');
                     if (sPost.GetLength(0) > 0)
-                        qCust.BillAddress.Addr2.SetValue(T(41, sPost[0].TrimEnd()));
+                        qCust.BillAddress.Addr2.SetValue(Truncate(41, sPost[0].TrimEnd()));
                     if (sPost.GetLength(0) > 1)
-                        qCust.BillAddress.Addr3.SetValue(T(41, sPost[1].TrimEnd()));
+                        qCust.BillAddress.Addr3.SetValue(Truncate(41, sPost[1].TrimEnd()));
                     if (QVersion > 1.1 && sPost.GetLength(0) > 2)
-                        qCust.BillAddress.Addr4.SetValue(T(41, sPost[2].TrimEnd()));
+                        qCust.BillAddress.Addr4.SetValue(Truncate(41, sPost[2].TrimEnd()));
                 }
-                qCust.BillAddress.City.SetValue(T(31, client.PostCity));
-                qCust.BillAddress.Country.SetValue(T(31, client.PostCountry));
-                qCust.BillAddress.PostalCode.SetValue(T(13, client.PostCode));
-                qCust.BillAddress.State.SetValue(T(21, client.PostRegion));
+                qCust.BillAddress.City.SetValue(Truncate(31, client.PostCity));
+                qCust.BillAddress.Country.SetValue(Truncate(31, client.PostCountry));
+                qCust.BillAddress.PostalCode.SetValue(Truncate(13, client.PostCode));
+                qCust.BillAddress.State.SetValue(Truncate(21, client.PostRegion));
                 //ship address
                 ShipSomethingHere = false;
                 //always copy in the name (should have been validated to be no longer than 40 chars)
-                qCust.ShipAddress.Addr1.SetValue(T(41, client.Name));
+                qCust.ShipAddress.Addr1.SetValue(Truncate(41, client.Name));
                 if (!string.IsNullOrWhiteSpace(client.Address))
                 {
                     ShipSomethingHere = true;
                     string[] sPost = client.Address.Replace("\r\n", "\n").Split('\n');
                     if (sPost.GetLength(0) > 0)
-                        qCust.ShipAddress.Addr2.SetValue(T(41, sPost[0].TrimEnd()));
+                        qCust.ShipAddress.Addr2.SetValue(Truncate(41, sPost[0].TrimEnd()));
                     if (sPost.GetLength(0) > 1)
-                        qCust.ShipAddress.Addr3.SetValue(T(41, sPost[1].TrimEnd()));
+                        qCust.ShipAddress.Addr3.SetValue(Truncate(41, sPost[1].TrimEnd()));
                     if (QVersion > 1.1 && sPost.GetLength(0) > 2)
-                        qCust.ShipAddress.Addr4.SetValue(T(41, sPost[2].TrimEnd()));
+                        qCust.ShipAddress.Addr4.SetValue(Truncate(41, sPost[2].TrimEnd()));
                 }
-                qCust.ShipAddress.City.SetValue(T(31, client.City));
-                qCust.ShipAddress.Country.SetValue(T(31, client.Country));
-                qCust.ShipAddress.PostalCode.SetValue(T(13, client.PostCode));
-                qCust.ShipAddress.State.SetValue(T(21, client.Region));
+                qCust.ShipAddress.City.SetValue(Truncate(31, client.City));
+                qCust.ShipAddress.Country.SetValue(Truncate(31, client.Country));
+                qCust.ShipAddress.PostalCode.SetValue(Truncate(13, client.PostCode));
+                qCust.ShipAddress.State.SetValue(Truncate(21, client.Region));
                 //a little housekeeping, if one of the addresses is filled and the other isn't
                 //copy the filled one over the empty one so they are the same
                 //QuickBooks requires one address or the other at least to be filled.
@@ -978,7 +978,7 @@ namespace TalmeVel
                         CopyAddress(qCust.BillAddress, qCust.ShipAddress);
                     }
                 }
-                qCust.AccountNumber.SetValue(T(99, client.AccountNumber));
+                qCust.AccountNumber.SetValue(Truncate(99, client.AccountNumber));
 
                 qCust.TermsRef.ListID.SetValue(QDat.TermsDefault);
 

@@ -540,7 +540,7 @@ namespace TalmeVel
                 //Note, no support for special items like freight, discount, sales tax, and so on
 
                 if (QDat.SetMemoField)
-                    i.Memo.SetValue(T(4094, sbMemo.ToString()));
+                    i.Memo.SetValue(Truncate(4094, sbMemo.ToString()));
 
                 // ctLocalQBDLaunchUI may start QuickBooks if it is not running; the empty file
                 // name means the currently open company file is used.

@@ -459,11 +459,11 @@ namespace TalmeVel
                 return r;
 
             r.DeliveryAddress = ProcessQBString(a.Addr1);
-            r.DeliveryAddress += SS("\r\n", ProcessQBString(a.Addr2));
-            r.DeliveryAddress += SS("\r\n", ProcessQBString(a.Addr3));
+            r.DeliveryAddress += PrefixIfNotBlank("\r\n", ProcessQBString(a.Addr2));
+            r.DeliveryAddress += PrefixIfNotBlank("\r\n", ProcessQBString(a.Addr3));
             // The fourth address line is included only when QVersion is greater than 1.1.
             if (QVersion > 1.1)
-                r.DeliveryAddress += SS("\r\n", ProcessQBString(a.Addr4));
+                r.DeliveryAddress += PrefixIfNotBlank("\r\n", ProcessQBString(a.Addr4));
 
             //have to filter out the first line of name and/or contact also sometimes repetitive
             r.DeliveryAddress = r.DeliveryAddress.Replace(filteroutname + "\r\n", "");

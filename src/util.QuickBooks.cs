@@ -315,7 +315,7 @@ namespace TalmeVel
 
             var vendor = (await GetAsync($"vendor/{VendorId}")).ObjectResponse["data"].ToObject<Vendor>();
             //try to shorten if we have to for QB
-            string sName = T(41, vendor.Name);
+            string sName = Truncate(41, vendor.Name);
             if (sName != vendor.Name)
                 alErrors.Add("ImportAyaVendor: GarroNex vendor name exceeds 41 character limit for QuickBooks\r\nName: " + vendor.Name + "\r\nwill be imported as: " + sName);
 
@@ -380,7 +380,7 @@ namespace TalmeVel
                 return;
             }
 
-            string sName = T(41, vendor.Name);
+            string sName = Truncate(41, vendor.Name);
 
             try
             {
@@ -420,29 +420,29 @@ namespace TalmeVel
         /// </summary>
         private static void CopyGarroNexVendorToQB(Vendor vendor, IVendorAdd qVendor)
         {
-            qVendor.Phone.SetValue(T(21, vendor.Phone1));
-            qVendor.Fax.SetValue(T(21, vendor.Phone2));
-            qVendor.AltPhone.SetValue(T(21, vendor.Phone3));
-            qVendor.Email.SetValue(T(99, vendor.EmailAddress));
-            qVendor.Contact.SetValue(T(41, vendor.Contact));
-            qVendor.AccountNumber.SetValue(T(99, vendor.AccountNumber));
+            qVendor.Phone.SetValue(Truncate(21, vendor.Phone1));
+            qVendor.Fax.SetValue(Truncate(21, vendor.Phone2));
+            qVendor.AltPhone.SetValue(Truncate(21, vendor.Phone3));
+            qVendor.Email.SetValue(Truncate(99, vendor.EmailAddress));
+            qVendor.Contact.SetValue(Truncate(41, vendor.Contact));
+            qVendor.AccountNumber.SetValue(Truncate(99, vendor.AccountNumber));
 
             //always copy in the name as the first address line
-            qVendor.VendorAddress.Addr1.SetValue(T(41, vendor.Name));
+            qVendor.VendorAddress.Addr1.SetValue(Truncate(41, vendor.Name));
             if (!string.IsNullOrWhiteSpace(vendor.PostAddress))
             {
                 string[] sPost = vendor.PostAddress.Replace("\r\n", "\n").Split('\n');
                 if (sPost.GetLength(0) > 0)
-                    qVendor.VendorAddress.Addr2.SetValue(T(41, sPost[0].TrimEnd()));
+                    qVendor.VendorAddress.Addr2.SetValue(Truncate(41, sPost[0].TrimEnd()));
                 if (sPost.GetLength(0) > 1)
-                    qVendor.VendorAddress.Addr3.SetValue(T(41, sPost[1].TrimEnd()));
+                    qVendor.VendorAddress.Addr3.SetValue(Truncate(41, sPost[1].TrimEnd()));
                 if (QVersion > 1.1 && sPost.GetLength(0) > 2)
-                    qVendor.VendorAddress.Addr4.SetValue(T(41, sPost[2].TrimEnd()));
+                    qVendor.VendorAddress.Addr4.SetValue(Truncate(41, sPost[2].TrimEnd()));
             }
-            qVendor.VendorAddress.City.SetValue(T(31, vendor.PostCity));
-            qVendor.VendorAddress.Country.SetValue(T(31, vendor.PostCountry));
-            qVendor.VendorAddress.PostalCode.SetValue(T(13, vendor.PostCode));
-            qVendor.VendorAddress.State.SetValue(T(21, vendor.PostRegion));
+            qVendor.VendorAddress.City.SetValue(Truncate(31, vendor.PostCity));
+            qVendor.VendorAddress.Country.SetValue(Truncate(31, vendor.PostCountry));
+            qVendor.VendorAddress.PostalCode.SetValue(Truncate(13, vendor.PostCode));
+            qVendor.VendorAddress.State.SetValue(Truncate(21, vendor.PostRegion));
         }
 
         /// <summary>
@@ -498,7 +498,7 @@ namespace TalmeVel
         private static async Task ImportAyaRate(string sCaller, AyaType t, long RateId, string sRateName, string sNotes, decimal dCharge, ArrayList alErrors)
         {
             //try to shorten if we have to for QB
-            string sName = T(31, sRateName);
+            string sName = Truncate(31, sRateName);
             if (sName != sRateName)
                 alErrors.Add(sCaller + ": GarroNex rate name exceeds 31 character limit for QuickBooks\r\nName: " + sRateName + "\r\nwill be imported as: " + sName);
 
@@ -510,7 +510,7 @@ namespace TalmeVel
 
                 var qItem = qmsgs.AppendItemServiceAddRq();
                 qItem.Name.SetValue(sName);
-                qItem.ORSalesPurchase.SalesOrPurchase.Desc.SetValue(T(4095, sNotes));
+                qItem.ORSalesPurchase.SalesOrPurchase.Desc.SetValue(Truncate(4095, sNotes));
                 qItem.ORSalesPurchase.SalesOrPurchase.ORPrice.Price.SetValue((double)dCharge);
                 qItem.ORSalesPurchase.SalesOrPurchase.AccountRef.ListID.SetValue(QDat.QBServiceIncomeAccountRef);
 
@@ -552,7 +552,7 @@ namespace TalmeVel
 
             var part = (await GetAsync($"part/{PartId}")).ObjectResponse["data"].ToObject<Part>();
             //try to shorten if we have to for QB
-            string sName = T(31, part.Name);
+            string sName = Truncate(31, part.Name);
             if (sName != part.Name)
                 alErrors.Add("ImportAyaPart: GarroNex part name exceeds 31 character limit for QuickBooks\r\nName: " + part.Name + "\r\nwill be imported as: " + sName);
 
@@ -564,7 +564,7 @@ namespace TalmeVel
 
                 var qItem = qmsgs.AppendItemInventoryAddRq();
                 qItem.Name.SetValue(sName);
-                qItem.SalesDesc.SetValue(T(4095, part.Description));
+                qItem.SalesDesc.SetValue(Truncate(4095, part.Description));
                 qItem.SalesPrice.SetValue((double)part.Retail);
                 qItem.PurchaseCost.SetValue((double)part.Cost);
                 qItem.IncomeAccountRef.ListID.SetValue(QDat.QBInventoryIncomeAccountRef);
@@ -624,7 +624,7 @@ namespace TalmeVel
             //Get the edit sequence, this is "optimistic concurrency"
             string sEditSequence = await GetInventoryItemEditSequenceAsync(im.IntegrationItemId);
 
-            string sName = T(31, part.Name);
+            string sName = Truncate(31, part.Name);
 
             try
             {
@@ -640,7 +640,7 @@ namespace TalmeVel
                 if (!pricesOnly)
                 {
                     qItem.Name.SetValue(sName);
-                    qItem.SalesDesc.SetValue(T(4095, part.Description));
+                    qItem.SalesDesc.SetValue(Truncate(4095, part.Description));
                     string sVendor = QBVendorForAyaVendor(part.WholeSalerId);
                     if (sVendor != null)
                         qItem.PrefVendorRef.ListID.SetValue(sVendor);
