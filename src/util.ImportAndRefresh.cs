@@ -142,8 +142,8 @@ namespace TalmeVel
             try
             {
                 // check to see if it already exists in GarroNex
-                var prt = QBIntegration.Items.Any(z => z.AType == AyaType.Customer && z.IntegrationItemName == dr["FullName"].ToString());
-                if (prt)
+                var existing = QBIntegration.Items.Any(z => z.AType == AyaType.Customer && z.IntegrationItemName == dr["FullName"].ToString());
+                if (existing)
                 {
                     alErrors.Add("ImportQBCustomer: " + dr["FullName"].ToString() + " already exists in GarroNex");
                     return;
@@ -326,8 +326,8 @@ namespace TalmeVel
             {
 
                 // check to see if it already exists in GarroNex
-                var prt = (from z in QBIntegration.Items where z.AType == AyaType.Vendor && z.IntegrationItemName == dr["FullName"].ToString() select z).Count();
-                if (prt > 0)
+                var existing = (from z in QBIntegration.Items where z.AType == AyaType.Vendor && z.IntegrationItemName == dr["FullName"].ToString() select z).Count();
+                if (existing > 0)
                 {
                     alErrors.Add("ImportQBVendor: " + dr["FullName"].ToString() + " already exists in GarroNex");
                     return;
@@ -410,8 +410,8 @@ namespace TalmeVel
             {
 
                 // check to see if it already exists in GarroNex
-                var prt = QBIntegration.Items.Any(z => z.AType == AyaType.ServiceRate && z.IntegrationItemName == dr["FullName"].ToString());
-                if (prt)
+                var existing = QBIntegration.Items.Any(z => z.AType == AyaType.ServiceRate && z.IntegrationItemName == dr["FullName"].ToString());
+                if (existing)
                 {
                     alErrors.Add("ImportQBServiceRate: " + dr["FullName"].ToString() + " already exists in GarroNex");
                     return;
@@ -473,8 +473,8 @@ namespace TalmeVel
             {
 
                 // check to see if it already exists in GarroNex
-                var prt = QBIntegration.Items.Any(z => z.AType == AyaType.TravelRate && z.IntegrationItemName == dr["FullName"].ToString());
-                if (prt)
+                var existing = QBIntegration.Items.Any(z => z.AType == AyaType.TravelRate && z.IntegrationItemName == dr["FullName"].ToString());
+                if (existing)
                 {
                     alErrors.Add("ImportQBTravelRate: " + dr["FullName"].ToString() + " already exists in GarroNex");
                     return;
@@ -591,8 +591,8 @@ namespace TalmeVel
             {
 
                 // check to see if it already exists in GarroNex
-                var prt = QBIntegration.Items.Any(z => z.AType == AyaType.Part && z.IntegrationItemName == dr["FullName"].ToString());
-                if (prt)
+                var existing = QBIntegration.Items.Any(z => z.AType == AyaType.Part && z.IntegrationItemName == dr["FullName"].ToString());
+                if (existing)
                 {
                     alErrors.Add("ImportQBPart: Part name " + dr["FullName"].ToString() + " already exists in GarroNex");
                     return;
