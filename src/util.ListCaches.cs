@@ -220,8 +220,6 @@ namespace TalmeVel
                                 Interop.QBFC14.ITemplateRet ret = retList.GetAt(i);
                                 bool booA = ret.IsActive.GetValue();
 
-                                var tt = ret.TemplateType;
-
                                 //load into datatable
                                 if (ret != null && ret.Name != null && ret.ListID != null && ret.TemplateType.IsSet() && ret.TemplateType.GetValue() == Interop.QBFC14.ENTemplateType.tttInvoice)
                                 {
@@ -229,11 +227,9 @@ namespace TalmeVel
                                 }
 
                             }
-                            catch (COMException ex)
+                            catch (COMException)
                             {
-                                string x;
                                 //ignore and just skip this one, it is an unusable template type
-                                x = ex.ToString();
                             }
                         }
                     }
