@@ -452,27 +452,27 @@ namespace TalmeVel
                             //OUTSERVE TEMPLATE
                             if (!string.IsNullOrWhiteSpace(QDat.InvoiceOutsideServiceTemplate))
                             {
-                                foreach (WorkOrderItemOutsideService aNos in aWOItem.OutsideServices)
+                                foreach (WorkOrderItemOutsideService l in aWOItem.OutsideServices)
                                 {
                                     string InvoiceFragment = QDat.InvoiceOutsideServiceTemplate;
 
                                     if (InvoiceFragment.IndexOf("~REPAIR_PRICE~") != -1)
-                                        InvoiceFragment = InvoiceFragment.Replace("~REPAIR_PRICE~", aNos.RepairPrice.ToString("c"));
+                                        InvoiceFragment = InvoiceFragment.Replace("~REPAIR_PRICE~", l.RepairPrice.ToString("c"));
 
                                     if (InvoiceFragment.IndexOf("~SHIP_CHARGE~") != -1)
-                                        InvoiceFragment = InvoiceFragment.Replace("~SHIP_CHARGE~", aNos.ShippingPrice.ToString("c"));
+                                        InvoiceFragment = InvoiceFragment.Replace("~SHIP_CHARGE~", l.ShippingPrice.ToString("c"));
 
                                     //serviceout start
                                     if (InvoiceFragment.IndexOf("~SENT~") != -1)
-                                        InvoiceFragment = InvoiceFragment.Replace("~SENT~", DateToLocalString(aNos.SentDate));
+                                        InvoiceFragment = InvoiceFragment.Replace("~SENT~", DateToLocalString(l.SentDate));
 
                                     //serviceout stop
                                     if (InvoiceFragment.IndexOf("~RETURNED~") != -1)
-                                        InvoiceFragment = InvoiceFragment.Replace("~RETURNED~", DateToLocalString(aNos.ReturnDate));
+                                        InvoiceFragment = InvoiceFragment.Replace("~RETURNED~", DateToLocalString(l.ReturnDate));
 
                                     //serviceout details
                                     if (InvoiceFragment.IndexOf("~NOTES~") != -1)
-                                        InvoiceFragment = InvoiceFragment.Replace("~NOTES~", aNos.Notes);
+                                        InvoiceFragment = InvoiceFragment.Replace("~NOTES~", l.Notes);
 
                                     //add this line of text
                                     InvoiceAddText(i, InvoiceFragment);
